@@ -32,16 +32,10 @@ namespace APITestApp
             txtProjectFolder.Text = MySettings.ProjectFolder;
             txtMobileName.Text = MySettings.MobileProjectName;
 
-            if (!string.IsNullOrWhiteSpace(txtAssembly.Text.Trim()))
-            {
-                LoadAssembly();
-            }
-
             colClassMap.ValueMember = "ClassName";
             colClassMap.DisplayMember = "ClassName";
 
-            genApp.ListClass.Insert(0, new ClassGenInfo { ClassName = "Empty" });
-            colClassMap.DataSource = genApp.ListClass.ToList();
+            LoadAssembly();
         }
 
         private void chkAll_CheckedChanged(object sender, EventArgs e)
@@ -78,6 +72,7 @@ namespace APITestApp
         private void btnSearch_Click(object sender, EventArgs e)
         {
             genApp.GenToDo = new GenCodeToDo(txtSearch.Text, txtProjectFolder.Text, txtMobileName.Text, txtModuleName.Text);
+            search = true;
         }
 
         private void checkedAll_CheckedChanged(object sender, EventArgs e)
@@ -110,6 +105,8 @@ namespace APITestApp
             }
             genApp = new GenApp(listFile);
 
+            genApp.ListClass.Insert(0, new ClassGenInfo { ClassName = "Empty" });
+            colClassMap.DataSource = genApp.ListClass.ToList();
             dataGridTest.DataSource = genApp.ListProperty;
         }
 

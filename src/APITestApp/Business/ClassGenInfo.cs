@@ -1,0 +1,7 @@
+namespace APITestApp.Business
+{
+    public class ClassGenInfo
+    {
+        public string ClassName { get; set; }
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.IO;
+
+namespace APITestApp.Business
+{
+    public class GenCodeToDo
+    {
+        public List<GenCodeInfo> ListGenInfo { get; set; }
+
+        public GenCodeToDo(string className, string projectFolder, string mobileProjectName, string moduleName)
+        {
+            string classSnake = CommonService.ConvertToSnakeLower(className);
+            string moduleSnake = CommonService.ConvertToSnakeLower(moduleName);
+            string routeFolder = Path.Combine(projectFolder, mobileProjectName, "lib", "routes");
+            string presentationFolder = Path.Combine(projectFolder, moduleSnake, "lib", "presentation", classSnake);
+
+            ListGenInfo = new List<GenCodeInfo>();
+            AddJob("Mobile_SOLTATO_App_Page", routeFolder, classSnake + "_app_pages.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_App_Route", routeFolder, classSnake + "_app_routes.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Presentation", presentationFolder, classSnake + ".dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_View", Path.Combine(presentationFolder, "views"), classSnake + "_page.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Controller", Path.Combine(presentationFolder, "controllers"), classSnake + "_controller.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Binding", Path.Combine(presentationFolder, "bindings"), classSnake + "_binding.dart", className, moduleName);
+        }
+
+        private void AddJob(string jobName, string folder, string fileName, string className, string moduleName)
+        {
+            ListGenInfo.Add(new GenCodeInfo() { JobName = jobName, Folder = folder, FileName = fileName, ModelName = className, ModuleName = moduleName, IsGen = true });
+        }
+    }
+
+    public class GenCodeListViewToDo
+    {
+    }
+
+    public class GenCodePHPToDo
+    {
+    }
+
+    public class GenCodeDetailToDo
+    {
+    }
+
+    public class GenCodeProcessToDo
+    {
+    }
+
+    public class GenCodeDetailImportToDo
+    {
+    }
+
+    public class GenCodeDashboardToDo
+    {
+    }
+
+    public class GenCodeReportToDo
+    {
+    }
+
+    public class GenCodeMobileToDo
+    {
+    }
+}

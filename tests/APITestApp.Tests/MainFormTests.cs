@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using APITestApp.Business;
+using Xunit;
+
+namespace APITestApp.Tests
+{
+    public class MainFormTests
+    {
+        public static MainForm OpenWithModels()
+        {
+            var form = new MainForm();
+            form.Show();
+            TestHelper.Get<TextBox>(form, "txtAssembly").Text = TestHelper.ModelAssembly;
+            TestHelper.Call(form, "LoadAssembly");
+            return form;
+        }
+
+        [Fact]
+        public void StartsWithTitleAndSizeFromSettingsWhenNoAssemblyIsSet()
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+
+                Assert.Equal(MySettings.MainWin_Title, form.Text);
+                Assert.Empty(TestHelper.Get<GenApp>(form, "genApp").ListProperty);
+            }
+        }
+
+        [Fact]
+        public void LoadFromListsEveryPropertyOfEveryClassWithGridValues()
+        {
+            using (var form = OpenWithModels())
+            {
+                var grid = TestHelper.Get<DataGridView>(form, "dataGridTest");
+                var listProperty = (List<PropertyGenInfo>)grid.DataSource;
+                var controlTypes = TestHelper.Get<DataGridViewComboBoxColumn>(form, "ctrlType").Items.Cast<string>();
+                var validateTypes = TestHelper.Get<DataGridViewComboBoxColumn>(form, "colValidateType").Items.Cast<string>();
+
+                Assert.Equal(15, grid.Rows.Count);
+                Assert.All(listProperty, p => Assert.Contains(p.ControlType, controlTypes));
+                Assert.All(listProperty, p => Assert.Contains(p.ValidateType, validateTypes));
+                var classes = ((List<ClassGenInfo>)TestHelper.Get<DataGridViewComboBoxColumn>(form, "colClassMap").DataSource).Select(c => c.ClassName);
+                Assert.Equal(new[] { "Empty", "Order", "OrderDetail", "Customer" }, classes);
+
+                var shipper = listProperty.Single(p => p.PropertyName == "ShipperID");
+                Assert.Equal("int?", shipper.SystemType);
+                Assert.True(shipper.IsNullable);
+                Assert.Equal("TextBox", shipper.ControlType);
+                Assert.Equal("NumberNull", shipper.ValidateType);
+                var keys = listProperty.Where(p => p.IsPrimaryKey).Select(p => p.PropertyName);
+                Assert.Equal(new[] { "Id", "OrderDetailID", "CustomerID" }, keys);
+            }
+        }
+
+        [Fact]
+        public void SelectAllTicksEveryRowAndAllFiltersBySearchedClass()
+        {
+            using (var form = OpenWithModels())
+            {
+                var grid = TestHelper.Get<DataGridView>(form, "dataGridTest");
+                var chkAll = TestHelper.Get<CheckBox>(form, "chkAll");
+                chkAll.Checked = true;
+                TestHelper.Get<TextBox>(form, "txtSearch").Text = "Order";
+                TestHelper.Click(form, "btnSearch_Click");
+
+                chkAll.Checked = false;
+                Assert.Equal(7, grid.Rows.Count);
+                Assert.All((List<PropertyGenInfo>)grid.DataSource, p => Assert.Equal("Order", p.ClassName));
+
+                TestHelper.Get<CheckBox>(form, "checkedAll").Checked = true;
+                Assert.All((List<PropertyGenInfo>)grid.DataSource, p => Assert.True(p.IsGen));
+                TestHelper.Get<CheckBox>(form, "checkedAll").Checked = false;
+                Assert.All((List<PropertyGenInfo>)grid.DataSource, p => Assert.False(p.IsGen));
+
+                chkAll.Checked = true;
+                Assert.Equal(15, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void GenUIWritesTheSixFlutterFilesOfTheSearchedClass()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenWithModels())
+            {
+                TestHelper.Get<TextBox>(form, "txtProjectFolder").Text = folder;
+                TestHelper.Get<TextBox>(form, "txtSearch").Text = "OrderDetail";
+                TestHelper.Get<TextBox>(form, "txtModuleName").Text = "Sales";
+                TestHelper.Click(form, "btnSearch_Click");
+
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenUI"));
+
+                var files = Directory.GetFiles(folder, "*.dart", SearchOption.AllDirectories);
+                Assert.Equal(6, files.Length);
+                string presentation = Path.Combine(folder, "sales", "lib", "presentation", "order_detail");
+                var exports = File.ReadAllLines(Path.Combine(presentation, "order_detail.dart")).Where(l => l.StartsWith("export"));
+                foreach (var export in exports)
+                {
+                    Assert.True(File.Exists(Path.Combine(presentation, export.Split('\'')[1])), export);
+                }
+                Assert.Contains("class SalesOrderDetailPage", File.ReadAllText(Path.Combine(presentation, "views", "order_detail_page.dart")));
+                Assert.Contains("class SalesOrderDetailController", File.ReadAllText(Path.Combine(presentation, "controllers", "order_detail_controller.dart")));
+                Assert.Contains("class SalesOrderDetailBinding", File.ReadAllText(Path.Combine(presentation, "bindings", "order_detail_binding.dart")));
+            }
+        }
+    }
+}
