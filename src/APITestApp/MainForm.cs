@@ -51,6 +51,7 @@ namespace APITestApp
                 else
                 {
                     search = true;
+            listSelectedGen = genApp.ListProperty.Where(c => c.ClassName.ToLower().Equals(txtSearch.Text.ToLower())).ToList();
                     var lData = genApp.ListProperty.Where(c => c.ClassName.ToLower().Equals(txtSearch.Text.ToLower())).ToList();
                     dataGridTest.DataSource = lData;
                 }
@@ -73,6 +74,7 @@ namespace APITestApp
         {
             genApp.GenToDo = new GenCodeToDo(txtSearch.Text, txtProjectFolder.Text, txtMobileName.Text, txtModuleName.Text);
             search = true;
+            listSelectedGen = genApp.ListProperty.Where(c => c.ClassName.ToLower().Equals(txtSearch.Text.ToLower())).ToList();
         }
 
         private void checkedAll_CheckedChanged(object sender, EventArgs e)
@@ -162,6 +164,96 @@ namespace APITestApp
         {
             List<string> listContent = new List<string>();
             var s = genInf.JobName;
+            switch (s)
+            {
+                case "Mobile_SOLTATO_Domain_Request":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Domain_Request(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_SOLTATO_Domain_Response":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Domain_Response(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_SOLTATO_Domain_Repository":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Domain_Repository(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_SOLTATO_Data":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Data(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_SOLTATO_Data_Model":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Data_Model(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_SOLTATO_Data_Repository":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        listContent = Mobile_SOLTATO_Data_Repository(listProperty, genInf);
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_Main_Store":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        if (File.Exists(Path.Combine(genInf.Folder, genInf.FileName)))
+                        {
+                            listContent = File.ReadAllLines(Path.Combine(genInf.Folder, genInf.FileName)).ToList();
+                            listContent = Mobile_Main_Store_Update(listProperty.Where(p => !p.IsPrimaryKey && !listContent.Any(l => l.Contains($"case '{CommonService.ConvertToVariable(p.PropertyName)}':"))).ToList(), genInf, listContent);
+                        }
+                        else
+                        {
+                            listContent = Mobile_Main_Store(listProperty, genInf);
+                        }
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_Main_VM_Model":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        if (File.Exists(Path.Combine(genInf.Folder, genInf.FileName)))
+                        {
+                            listContent = File.ReadAllLines(Path.Combine(genInf.Folder, genInf.FileName)).ToList();
+                            listContent = Mobile_Main_VM_Model_Update(listProperty, genInf, Mobile_Main_VM_Model_Delete(listProperty, genInf, listContent));
+                        }
+                        else
+                        {
+                            listContent = Mobile_Main_VM_Model(listProperty, genInf);
+                        }
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+                case "Mobile_Main_VM_SPageViewModel":
+                    if (CreateFolder(genInf.Folder))
+                    {
+                        if (File.Exists(Path.Combine(genInf.Folder, genInf.FileName)))
+                        {
+                            listContent = File.ReadAllLines(Path.Combine(genInf.Folder, genInf.FileName)).ToList();
+                            listContent = Mobile_Main_VM_SPageViewModel_Update(listProperty, genInf, Mobile_Main_VM_SPageViewModel_Delete(listProperty, genInf, listContent));
+                        }
+                        else
+                        {
+                            listContent = Mobile_Main_VM_SPageViewModel(listProperty, genInf);
+                        }
+                        CreateFileName(genInf.Folder, genInf.FileName, listContent);
+                    }
+                    break;
+            }
         }
 
         private bool ExecuteGenUI()
@@ -1508,7 +1600,11 @@ namespace APITestApp
 
         private void button1_Click_1(object sender, EventArgs e)
         {
-
+            if (ExecuteGenCode())
+            {
+                if (listClassGen == null || listClassGen.Count > 0)
+                    MessageBox.Show("Success Generation");
+            }
         }
     }
 }

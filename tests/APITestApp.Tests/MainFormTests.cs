@@ -107,5 +107,73 @@ namespace APITestApp.Tests
                 Assert.Contains("class SalesOrderDetailBinding", File.ReadAllText(Path.Combine(presentation, "bindings", "order_detail_binding.dart")));
             }
         }
+    
+        private static MainForm SearchOrder(string folder, params string[] ticked)
+        {
+            var form = OpenWithModels();
+            TestHelper.Get<TextBox>(form, "txtProjectFolder").Text = folder;
+            TestHelper.Get<TextBox>(form, "txtSearch").Text = "Order";
+            TestHelper.Get<TextBox>(form, "txtModuleName").Text = "Sales";
+            TestHelper.Click(form, "btnSearch_Click");
+            foreach (var p in TestHelper.Get<GenApp>(form, "genApp").ListProperty)
+            {
+                p.IsGen = ticked.Contains(p.PropertyName);
+            }
+            return form;
+        }
+
+        private static int Count(string file, string text)
+        {
+            return File.ReadAllLines(file).Count(l => l.Contains(text));
+        }
+
+        [Fact]
+        public void GenRepositoryWritesDomainDataAndViewModelFilesWithTickedProperties()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = SearchOrder(folder, "Id", "CustomerName"))
+            {
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                Assert.Equal(9, Directory.GetFiles(folder, "*.dart", SearchOption.AllDirectories).Length);
+                string request = Path.Combine(folder, "domain", "lib", "domain", "request", "sales_order_request.dart");
+                Assert.Equal(1, Count(request, "part 'sales_order_request.freezed.dart';"));
+                string resource = Path.Combine(folder, "data", "lib", "data", "model", "sales", "sales_resource.dart");
+                Assert.Equal(1, Count(resource, "String? customerName;"));
+                Assert.Equal(0, Count(resource, "total"));
+                string viewModel = Path.Combine(folder, MySettings.MobileProjectName, "lib", "view_model", "order");
+                Assert.Equal(1, Count(Path.Combine(viewModel, "order_store.dart"), "case 'customerName':"));
+                Assert.Equal(1, Count(Path.Combine(viewModel, "order.dart"), "part 'order.g.dart';"));
+                Assert.Equal(1, Count(Path.Combine(viewModel, "order_spageviewmodel.dart"), "'customerName': model.customerName,"));
+            }
+        }
+
+        [Fact]
+        public void GenRepositoryAgainAddsANewlyTickedPropertyToExistingViewModelFiles()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid"))
+            {
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+            }
+            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid", "OrderDate"))
+            {
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+            }
+
+            string viewModel = Path.Combine(folder, MySettings.MobileProjectName, "lib", "view_model", "order");
+            string store = Path.Combine(viewModel, "order_store.dart");
+            Assert.Equal(1, Count(store, "case 'customerName':"));
+            Assert.Equal(1, Count(store, "case 'orderDate':"));
+            Assert.True(File.ReadAllLines(store).ToList().FindIndex(l => l.Contains("case 'orderDate':")) < File.ReadAllLines(store).ToList().FindIndex(l => l.Contains("//end table database field")));
+            string model = Path.Combine(viewModel, "order.dart");
+            Assert.Equal(1, Count(model, "String? customerName;"));
+            Assert.Equal(1, Count(model, "bool? isPaid;"));
+            Assert.Equal(1, Count(model, "DateTime? orderDate;"));
+            Assert.Equal(2, Count(model, "@JsonKey(defaultValue: false)"));
+            string pageViewModel = Path.Combine(viewModel, "order_spageviewmodel.dart");
+            Assert.Equal(1, Count(pageViewModel, "'customerName': model.customerName,"));
+            Assert.Equal(1, Count(pageViewModel, "'orderDate': model.orderDate"));
+        }
     }
 }

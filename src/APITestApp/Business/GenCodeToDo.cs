@@ -13,6 +13,9 @@ namespace APITestApp.Business
             string moduleSnake = CommonService.ConvertToSnakeLower(moduleName);
             string routeFolder = Path.Combine(projectFolder, mobileProjectName, "lib", "routes");
             string presentationFolder = Path.Combine(projectFolder, moduleSnake, "lib", "presentation", classSnake);
+            string domainFolder = Path.Combine(projectFolder, "domain", "lib", "domain");
+            string dataFolder = Path.Combine(projectFolder, "data", "lib", "data");
+            string viewModelFolder = Path.Combine(projectFolder, mobileProjectName, "lib", "view_model", classSnake);
 
             ListGenInfo = new List<GenCodeInfo>();
             AddJob("Mobile_SOLTATO_App_Page", routeFolder, classSnake + "_app_pages.dart", className, moduleName);
@@ -21,6 +24,15 @@ namespace APITestApp.Business
             AddJob("Mobile_SOLTATO_View", Path.Combine(presentationFolder, "views"), classSnake + "_page.dart", className, moduleName);
             AddJob("Mobile_SOLTATO_Controller", Path.Combine(presentationFolder, "controllers"), classSnake + "_controller.dart", className, moduleName);
             AddJob("Mobile_SOLTATO_Binding", Path.Combine(presentationFolder, "bindings"), classSnake + "_binding.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Domain_Request", Path.Combine(domainFolder, "request"), moduleSnake + "_" + classSnake + "_request.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Domain_Response", Path.Combine(domainFolder, "response"), moduleSnake + "_" + classSnake + "_response.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Domain_Repository", Path.Combine(domainFolder, "repository"), moduleSnake + "_repository.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Data", Path.Combine(dataFolder, "model", moduleSnake), moduleSnake + ".dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Data_Model", Path.Combine(dataFolder, "model", moduleSnake), moduleSnake + "_resource.dart", className, moduleName);
+            AddJob("Mobile_SOLTATO_Data_Repository", Path.Combine(dataFolder, "repository"), moduleSnake + "_repository_impl.dart", className, moduleName);
+            AddJob("Mobile_Main_Store", viewModelFolder, classSnake + "_store.dart", className, moduleName);
+            AddJob("Mobile_Main_VM_Model", viewModelFolder, classSnake + ".dart", className, moduleName);
+            AddJob("Mobile_Main_VM_SPageViewModel", viewModelFolder, classSnake + "_spageviewmodel.dart", className, moduleName);
         }
 
         private void AddJob(string jobName, string folder, string fileName, string className, string moduleName)
