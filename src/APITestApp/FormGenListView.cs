@@ -225,7 +225,7 @@ namespace APITestApp
 
         private void gvDetail_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == 1)
             {
                 if (ListDetailModel.Count > 0)
                 {
@@ -239,6 +239,7 @@ namespace APITestApp
         {
             List<string> listString;
             string ctrlFile = Path.Combine(genApp.ProjectFolder, genApp.MVCName, genApp.MVCName, "Controllers", genApp.MVCName, txtController.Text.Trim() + "Controller.cs");
+            CommonService.CreateFolder(Path.GetDirectoryName(ctrlFile));
             if (File.Exists(ctrlFile))
             {
                 string[] fullControllerlines = System.IO.File.ReadAllLines(ctrlFile);

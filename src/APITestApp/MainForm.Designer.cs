@@ -48,6 +48,7 @@ namespace APITestApp
             this.txtModuleName = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.btnGenRepository = new System.Windows.Forms.Button();
+            this.btnGenListView = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridTest)).BeginInit();
             this.SuspendLayout();
             // 
@@ -380,12 +381,24 @@ namespace APITestApp
             this.btnGenRepository.UseVisualStyleBackColor = true;
             this.btnGenRepository.Click += new System.EventHandler(this.button1_Click_1);
             // 
+            // btnGenListView
+            // 
+            this.btnGenListView.Location = new System.Drawing.Point(1245, 14);
+            this.btnGenListView.Margin = new System.Windows.Forms.Padding(4);
+            this.btnGenListView.Name = "btnGenListView";
+            this.btnGenListView.Size = new System.Drawing.Size(128, 28);
+            this.btnGenListView.TabIndex = 49;
+            this.btnGenListView.Text = "Gen List View";
+            this.btnGenListView.UseVisualStyleBackColor = true;
+            this.btnGenListView.Click += new System.EventHandler(this.btnGenListView_Click);
+            // 
             // MainForm
             // 
             this.AcceptButton = this.btnSearch;
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1497, 769);
+            this.Controls.Add(this.btnGenListView);
             this.Controls.Add(this.btnGenRepository);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.txtModuleName);
@@ -449,5 +462,6 @@ namespace APITestApp
         private System.Windows.Forms.TextBox txtModuleName;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button btnGenRepository;
+        private System.Windows.Forms.Button btnGenListView;
     }
 }

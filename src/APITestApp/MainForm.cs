@@ -106,6 +106,8 @@ namespace APITestApp
                 if (!string.IsNullOrWhiteSpace(lAssemblyFiles[i])) listFile.Add(lAssemblyFiles[i]);
             }
             genApp = new GenApp(listFile);
+            genApp.MVCName = MySettings.MVCProjectName;
+            genApp.APIName = MySettings.APIProjectName;
 
             genApp.ListClass.Insert(0, new ClassGenInfo { ClassName = "Empty" });
             colClassMap.DataSource = genApp.ListClass.ToList();
@@ -1596,6 +1598,12 @@ namespace APITestApp
         private void button1_Click(object sender, EventArgs e)
         {
 
+        }
+
+        private void btnGenListView_Click(object sender, EventArgs e)
+        {
+            genApp.ProjectFolder = txtProjectFolder.Text;
+            new FormGenListView(genApp).Show();
         }
 
         private void button1_Click_1(object sender, EventArgs e)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using APITestApp.Business;
 using Xunit;
 
@@ -46,6 +47,35 @@ namespace APITestApp.Tests
         {
             Assert.False(DynaInvoke.InitAssemblyInstance("/nonexistent/Models.dll"));
             Assert.Null(DynaInvoke.AssemblyReferences["/nonexistent/Models.dll"]);
+        }
+    
+        [Theory]
+        [InlineData("CheckBox", "<input type=\"checkbox\" data-bind=\"checked:ShipperID\" />")]
+        [InlineData("DateTimePicker", "<input type=\"date\" class=\"form-control\" data-bind=\"value:ShipperID\" />")]
+        [InlineData("DropDownList", "options:$root.ShippersVM().ArrShipper")]
+        [InlineData("PopupSelect", "data-target=\"#popupSearchShipper\"")]
+        [InlineData("TextArea", "<textarea class=\"form-control\" rows=\"3\" data-bind=\"value:ShipperID\"></textarea>")]
+        public void EditWritersBindEachControlTypeToItsProperty(string controlType, string markup)
+        {
+            var lines = new List<string>();
+            var p = new PropertyGenInfo { PropertyName = "ShipperID", ControlType = controlType, ClassMap = "Shipper" };
+
+            CommonService.ConvertToTableEditHtmlControl(lines, p, new GenCodeInfo(), "homer");
+
+            Assert.Contains(markup, Assert.Single(lines));
+        }
+
+        [Fact]
+        public void DetailWritersShareTheRowBetweenTheGroupsProperties()
+        {
+            var lines = new List<string>();
+            var p = new PropertyGenInfo { PropertyName = "IsPaid", ControlType = "CheckBox" };
+
+            CommonService.ConvertToViewDetailHTMLControl(lines, p, new GenCodeInfo(), "", new List<ClassGenInfo>(), 3, "@Label_IsPaid", "homer");
+
+            Assert.Contains("<div class=\"col-md-4\">", lines[0]);
+            Assert.Contains("@Label_IsPaid", lines[2]);
+            Assert.Contains("<input type=\"checkbox\" disabled=\"disabled\" data-bind=\"checked:IsPaid\" />", lines[3]);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -53,6 +55,21 @@ namespace APITestApp.Tests
             string folder = Path.Combine(Path.GetTempPath(), "apitestapp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+    
+        // A dialog opened with ShowDialog is handed to onOpen from its own message loop, then closed.
+        public static void WithModal<T>(Action<T> onOpen) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                onOpen(dialog);
+                dialog.Close();
+            };
+            Application.Idle += idle;
         }
     }
 }

@@ -9,13 +9,6 @@ namespace APITestApp
 {
     public partial class FormGenListView : Form
     {
-        public GenApp genApp { get; set; }
-
-        public List<PropertyGenInfo> ListProperty { get; set; }
-        public List<ClassGenInfo> ListDetailModel { get; set; }
-
-
-
         private List<string> GenMasterDetailsEditJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
             int cvalue = 0, count = 0;

@@ -1,3 +1,7 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Text.RegularExpressions;
 
 namespace APITestApp.Business
@@ -63,6 +67,89 @@ namespace APITestApp.Business
         public static string ConvertToSnakeLower(string name)
         {
             return Regex.Replace(name, "(?<=[a-z0-9])([A-Z])|(?<=[A-Z])([A-Z][a-z])", "_$1$2").ToLower();
+        }
+    
+        public static void CreateFolder(string folder)
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public static void WriteJsonToFile(string fileName, object data)
+        {
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(data, Formatting.Indented));
+        }
+
+        public static string ReadFromFile(string fileName)
+        {
+            return File.ReadAllText(fileName);
+        }
+
+        public static void ConvertToTableViewHtmlControl(List<string> lines, PropertyGenInfo p, string theme)
+        {
+            lines.Add(string.Format("{0}", "    <td>" + ViewControl(p) + "</td>"));
+        }
+
+        public static void ConvertToTableEditHtmlControl(List<string> lines, PropertyGenInfo p, GenCodeInfo genInf, string theme)
+        {
+            lines.Add(string.Format("{0}", "    <td>" + EditControl(p) + "</td>"));
+        }
+
+        public static void ConvertToViewDetailHTMLControl(List<string> lines, PropertyGenInfo p, GenCodeInfo genInf, string width, List<ClassGenInfo> listClass, int count, string resourceLabel, string theme)
+        {
+            AddFormGroup(lines, count, resourceLabel, ViewControl(p));
+        }
+
+        public static void ConvertToEditDetailHTMLControl(List<string> lines, PropertyGenInfo p, GenCodeInfo genInf, string width, List<ClassGenInfo> listClass, int count, string resourceLabel, string theme)
+        {
+            AddFormGroup(lines, count, resourceLabel, EditControl(p));
+        }
+
+        private static void AddFormGroup(List<string> lines, int count, string resourceLabel, string control)
+        {
+            lines.Add(string.Format("{0}", "                <div class=\"col-md-" + Math.Max(1, 12 / Math.Max(1, count)) + "\">"));
+            lines.Add(string.Format("{0}", "                    <div class=\"form-group\">"));
+            lines.Add(string.Format("{0}", "                        <label class=\"control-label\">" + resourceLabel + "</label>"));
+            lines.Add(string.Format("{0}", "                        " + control));
+            lines.Add(string.Format("{0}", "                    </div>"));
+            lines.Add(string.Format("{0}", "                </div>"));
+        }
+
+        private static string ViewControl(PropertyGenInfo p)
+        {
+            switch (p.ControlType)
+            {
+                case "CheckBox":
+                    return "<input type=\"checkbox\" disabled=\"disabled\" data-bind=\"checked:" + p.PropertyName + "\" />";
+                case "UploadImage":
+                    return "<img style=\"max-height:60px\" data-bind=\"attr:{src:" + p.PropertyName + "}\" />";
+                case "UploadFile":
+                    return "<a target=\"_blank\" data-bind=\"attr:{href:" + p.PropertyName + "}, html:" + p.PropertyName + "\"></a>";
+                default:
+                    return "<span data-bind=\"html:" + p.PropertyName + "\"></span>";
+            }
+        }
+
+        private static string EditControl(PropertyGenInfo p)
+        {
+            switch (p.ControlType)
+            {
+                case "CheckBox":
+                    return "<input type=\"checkbox\" data-bind=\"checked:" + p.PropertyName + "\" />";
+                case "DropDownList":
+                    return "<select class=\"form-control\" data-bind=\"options:$root." + p.ClassMap + "sVM().Arr" + p.ClassMap + ", optionsText:'" + p.PropertyName + "', optionsValue:'" + p.PropertyName + "', value:" + p.PropertyName + "\"></select>";
+                case "TextArea":
+                case "HTMLEditor":
+                    return "<textarea class=\"form-control\" rows=\"3\" data-bind=\"value:" + p.PropertyName + "\"></textarea>";
+                case "DateTimePicker":
+                    return "<input type=\"date\" class=\"form-control\" data-bind=\"value:" + p.PropertyName + "\" />";
+                case "PopupSelect":
+                    return "<input type=\"text\" class=\"form-control\" readonly=\"readonly\" data-toggle=\"modal\" data-target=\"#popupSearch" + p.ClassMap + "\" data-bind=\"value:" + p.PropertyName + "\" />";
+                case "UploadImage":
+                case "UploadFile":
+                    return "<input type=\"file\" class=\"form-control\" data-bind=\"attr:{title:" + p.PropertyName + "}\" />";
+                default:
+                    return "<input type=\"text\" class=\"form-control\" data-bind=\"value:" + p.PropertyName + "\" />";
+            }
         }
     }
 }

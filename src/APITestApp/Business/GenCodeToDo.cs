@@ -43,6 +43,19 @@ namespace APITestApp.Business
 
     public class GenCodeListViewToDo
     {
+        public List<GenCodeInfo> ListGenInfo { get; set; }
+
+        public GenCodeListViewToDo(string action, string controller, string mvcName, string projectFolder)
+        {
+            string mvcFolder = Path.Combine(projectFolder, mvcName, mvcName);
+            string viewFolder = Path.Combine(mvcFolder, "Views", controller);
+
+            ListGenInfo = new List<GenCodeInfo>();
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "ListView HTMLView", Folder = viewFolder, FileName = action + ".cshtml", ModelName = action, ProjectName = mvcName, IsGen = true });
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "ListView JScript", Folder = viewFolder, FileName = "_" + action + "_JScript.cshtml", ModelName = action, ProjectName = mvcName, IsGen = true });
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "ListView Update Controller", Folder = Path.Combine(mvcFolder, "Controllers", mvcName), FileName = controller + "Controller.cs", ModelName = action, ProjectName = mvcName, IsGen = true });
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "ListView_Resource", Folder = Path.Combine(mvcFolder, "Resource", controller), FileName = action + ".resx", ModelName = action, ProjectName = mvcName, IsGen = true });
+        }
     }
 
     public class GenCodePHPToDo

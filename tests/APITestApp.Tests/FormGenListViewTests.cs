@@ -1,0 +1,128 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using APITestApp.Business;
+using Xunit;
+
+namespace APITestApp.Tests
+{
+    public class FormGenListViewTests
+    {
+        private static FormGenListView OpenFromMainForm(string folder)
+        {
+            var main = MainFormTests.OpenWithModels();
+            TestHelper.Get<TextBox>(main, "txtProjectFolder").Text = folder;
+            TestHelper.Click(main, "btnGenListView_Click");
+            var form = Application.OpenForms.OfType<FormGenListView>().Last();
+            TestHelper.Get<TextBox>(form, "txtController").Text = "Orders";
+            TestHelper.Get<TextBox>(form, "txtAction").Text = "ListOrders";
+            form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Order" });
+            form.ListDetailModel.Add(new ClassGenInfo { ClassName = "OrderDetail" });
+            TestHelper.Get<ComboBox>(form, "cmbViewType").Text = "ListViews";
+            return form;
+        }
+
+        private static string MvcFolder(string folder)
+        {
+            return Path.Combine(folder, MySettings.MVCProjectName, MySettings.MVCProjectName);
+        }
+
+        [Fact]
+        public void GenerateWritesViewScriptControllerAndResourcesOfTheDetailModels()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenFromMainForm(folder))
+            {
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                string views = Path.Combine(MvcFolder(folder), "Views", "Orders");
+                string view = File.ReadAllText(Path.Combine(views, "ListOrders.cshtml"));
+                Assert.Contains("<partial name=\"_ListOrders_JScript\"", view);
+                Assert.Contains("data-bind=\"html:CustomerName\"", view);
+                Assert.Contains("data-bind=\"html:ProductName\"", view);
+                Assert.Contains("self.OrderDetailsVM = ko.observable(null);", File.ReadAllText(Path.Combine(views, "_ListOrders_JScript.cshtml")));
+                Assert.Contains("Order_Label_CustomerName", File.ReadAllText(Path.Combine(MvcFolder(folder), "Resource", "Orders", "ListOrders.resx")));
+                string controller = Path.Combine(MvcFolder(folder), "Controllers", MySettings.MVCProjectName, "OrdersController.cs");
+                Assert.Contains("public ActionResult ListOrders()", File.ReadAllText(controller));
+
+                TestHelper.Get<TextBox>(form, "txtAction").Text = "EditOrders";
+                TestHelper.Get<ComboBox>(form, "cmbViewType").Text = "ListEdits";
+                TestHelper.Get<GenApp>(form, "genApp").GenCodeListViewToDo = null;
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                Assert.Contains("data-bind=\"value:ProductName\"", File.ReadAllText(Path.Combine(views, "EditOrders.cshtml")));
+                string controllerCode = File.ReadAllText(controller);
+                Assert.Contains("public ActionResult ListOrders()", controllerCode);
+                Assert.Contains("public ActionResult EditOrders()", controllerCode);
+            }
+        }
+
+        [Fact]
+        public void PropertyUntickedInTheModelConfigIsLeftOut()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenFromMainForm(folder))
+            {
+                var grid = TestHelper.Get<DataGridView>(form, "gvDetail");
+                TestHelper.WithModal<FormGenDetailModelConfig>(config =>
+                {
+                    Assert.Equal("OrderDetail", config.ClassName);
+                    config.ListProperty.Single(p => p.PropertyName == "ProductName").IsGen = false;
+                });
+                TestHelper.Call(form, "gvDetail_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
+
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                string view = File.ReadAllText(Path.Combine(MvcFolder(folder), "Views", "Orders", "ListOrders.cshtml"));
+                Assert.DoesNotContain("html:ProductName", view);
+                Assert.Contains("html:Quantity", view);
+            }
+        }
+
+        [Fact]
+        public void JobUntickedInTheGenConfigIsNotWritten()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenFromMainForm(folder))
+            {
+                TestHelper.WithModal<FormGenListViewConfig>(config =>
+                {
+                    var jobs = (System.Collections.Generic.List<GenCodeInfo>)TestHelper.Get<DataGridView>(config, "gridGenConfig").DataSource;
+                    jobs.Single(j => j.JobName == "ListView_Resource").IsGen = false;
+                });
+                TestHelper.Click(form, "btnGenConfig_Click");
+
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                Assert.True(File.Exists(Path.Combine(MvcFolder(folder), "Views", "Orders", "ListOrders.cshtml")));
+                Assert.False(Directory.Exists(Path.Combine(MvcFolder(folder), "Resource")));
+            }
+        }
+
+        [Fact]
+        public void SaveConfigThenLoadConfigRestoresFieldsAndDetailModels()
+        {
+            string folder = TestHelper.NewFolder();
+            string configFile;
+            using (var form = OpenFromMainForm(folder))
+            {
+                TestHelper.Get<TextBox>(form, "txtTitle").Text = "Order list";
+                TestHelper.Call(form, "SaveConfig");
+                configFile = MySettings.ConfigFolder + TestHelper.Get<TextBox>(form, "txtMVCFolder").Text + "/ListView_ListOrdersViewModel.gconfig";
+                Assert.True(File.Exists(configFile));
+            }
+            using (var form = OpenFromMainForm(folder))
+            {
+                TestHelper.Get<TextBox>(form, "txtAction").Text = "Other";
+                form.ListDetailModel.Clear();
+
+                TestHelper.Call(form, "LoadConfig", configFile);
+
+                Assert.Equal("ListOrders", TestHelper.Get<TextBox>(form, "txtAction").Text);
+                Assert.Equal("Order list", TestHelper.Get<TextBox>(form, "txtTitle").Text);
+                Assert.Equal(new[] { "Order", "OrderDetail" }, form.ListDetailModel.Select(m => m.ClassName));
+            }
+            File.Delete(configFile);
+        }
+    }
+}
