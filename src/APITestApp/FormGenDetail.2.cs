@@ -64,7 +64,7 @@ namespace APITestApp
                     var listDetailP = genApp.ListProperty.Where(u => u.ClassName == s).ToList();
                     lstView.Add(string.Format("{0}", "<div class=\"row\">"));
                     lstView.Add(string.Format("{0}", "    <div class=\"col-md-12\" data-bind=\"with:$root." + CommonService.ConvertToVariable(s) + r + "sVM\">"));
-                    lstView.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, s, listDetailP, task, r.ToString()));
+                    lstView.AddRange(GenMasterDetaitlViewDetailHtmlTable(mastermodel, s, listDetailP, task, r.ToString()));
                     lstView.Add(string.Format("{0}", "    </div>"));
                     lstView.Add(string.Format("{0}", "</div>"));
                 }
@@ -73,7 +73,7 @@ namespace APITestApp
                     var listDetailP = genApp.ListProperty.Where(u => u.ClassName == s).ToList();
                     lstView.Add(string.Format("{0}", "<div class=\"row\">"));
                     lstView.Add(string.Format("{0}", "    <div class=\"col-md-12\" data-bind=\"with:$root." + CommonService.ConvertToVariable(s) + "sVM\">"));
-                    lstView.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, s, listDetailP, task, ""));
+                    lstView.AddRange(GenMasterDetaitlViewDetailHtmlTable(mastermodel, s, listDetailP, task, ""));
                     lstView.Add(string.Format("{0}", "    </div>"));
                     lstView.Add(string.Format("{0}", "</div>"));
                 }

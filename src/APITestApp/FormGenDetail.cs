@@ -12,6 +12,144 @@ namespace APITestApp
 {
     public partial class FormGenDetail : Form
     {
+        private BindingSource _gridSource;
+        private BindingSource _gridSource1;
+
+        private BindingSource GridSource
+        {
+            get
+            {
+                if (_gridSource == null)
+                    _gridSource = new BindingSource();
+                return _gridSource;
+            }
+        }
+
+        private BindingSource GridSource1
+        {
+            get
+            {
+                if (_gridSource1 == null)
+                    _gridSource1 = new BindingSource();
+                return _gridSource1;
+            }
+        }
+
+        public List<ClassGenInfo> ListDetailModel { get; set; }
+
+        private void FormGenDetail_Load(object sender, EventArgs e)
+        {
+            ListProperty = new List<PropertyGenInfo>();
+            ListDetailModel = new List<ClassGenInfo>();
+            txtMVCFolder.Text = genApp.MVCName;
+            txtTheme.Text = MySettings.ThemeName;
+            txtLayout.Text = MySettings.AdminLayout;
+            GridSource.DataSource = ListProperty;
+            gvProperty.DataSource = GridSource;
+            colClassMap.DisplayMember = "ClassName";
+            colClassMap.ValueMember = "ClassName";
+            colClassMap.DataSource = genApp.ListClass.ToList();
+            colDetailModel.DisplayMember = "ClassName";
+            colDetailModel.ValueMember = "ClassName";
+            colDetailModel.DataSource = genApp.ListClass.ToList();
+            cmbMaster.Items.AddRange(genApp.ListClass.Select(u => u.ClassName).ToArray());
+            GridSource1.DataSource = ListDetailModel;
+            gvDetail.DataSource = GridSource1;
+            cmbViewType.Text = "MasterDetailsView";
+        }
+
+        private void cmbMaster_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string[] exceptString = { cmbMaster.Text + "ID", "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
+            ListProperty = genApp.ListProperty.FindAll(u => u.ClassName == cmbMaster.Text && !exceptString.Contains(u.PropertyName) && !string.IsNullOrEmpty(u.SystemType));
+            GridSource.DataSource = ListProperty;
+        }
+
+        private void btnGen_Click(object sender, EventArgs e)
+        {
+            if (ExecuteGenCode())
+            {
+                MessageBox.Show("Success Generation");
+            }
+        }
+
+        private bool ExecuteGenCode()
+        {
+            genApp.GenDetailToDo = new GenCodeDetailToDo(txtAction.Text.Trim(),
+                txtController.Text.Trim(), txtMVCFolder.Text.Trim(), genApp.ProjectFolder);
+            try
+            {
+                foreach (var item in genApp.GenDetailToDo.ListGenInfo.Where(t => t.IsGen))
+                {
+                    DoGeneration(item);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        private void DoGeneration(GenCodeInfo genInf)
+        {
+            switch (genInf.JobName)
+            {
+                case "Detail HTMLView":
+                    GenHTMLViewFile(genInf);
+                    if (chkExportPDF.Checked)
+                    {
+                        GenPDFHTMLViewFile(genInf, cmbMaster.Text);
+                    }
+                    break;
+                case "Detail JScript":
+                    GenVMJScriptFile(genInf);
+                    break;
+                case "Detail_Resource":
+                    GenResourceFile(genInf);
+                    break;
+            }
+        }
+
+        private bool WriteToFile(string fileName, List<string> fileContent)
+        {
+            using (StreamWriter file = new StreamWriter(fileName))
+            {
+                foreach (string line in fileContent)
+                {
+                    file.WriteLine(line);
+                }
+                return true;
+            }
+        }
+
+        private void GenVMJScriptFile(GenCodeInfo task)
+        {
+            if (!Directory.Exists(task.Folder))
+            {
+                Directory.CreateDirectory(task.Folder);
+            }
+            List<string> fileContent = new List<string>();
+            string fileName = Path.Combine(task.Folder, task.FileName);
+            string masterModel = cmbMaster.Text;
+            List<string> listDetailModel = ListDetailModel.OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
+            List<string> listLookupModel = ListProperty.Where(u => u.IsGen && u.ControlType == "DropDownList").Select(u => u.ClassMap).ToList();
+            List<string> listLookupPopupModel = ListProperty.Where(u => u.IsGen && u.ControlType == "PopupSelect").Select(u => u.ClassMap).ToList();
+            List<string> listDetailPopupModel = listDetailModel.Select(m => genApp.ListProperty.FirstOrDefault(u => u.ClassName == m && u.IsGen && u.ControlType == "PopupSelect"))
+                .Where(u => u != null).Select(u => u.ClassMap).ToList();
+
+            switch (cmbViewType.Text)
+            {
+                case "MasterDetailsView":
+                    fileContent = GenMasterDetailsViewJScript(task, masterModel, listDetailModel, listLookupModel, listLookupPopupModel);
+                    break;
+                case "MasterDetailsEdit":
+                    fileContent = GenMasterDetailsEditJScript(task, masterModel, listDetailModel, listLookupModel, listLookupPopupModel, listDetailPopupModel);
+                    break;
+            }
+            WriteToFile(fileName, fileContent);
+        }
+
         private List<string> GenValidationField(PropertyGenInfo p)
         {
             List<string> listtext = new List<string>();

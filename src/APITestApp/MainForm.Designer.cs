@@ -49,6 +49,7 @@ namespace APITestApp
             this.label4 = new System.Windows.Forms.Label();
             this.btnGenRepository = new System.Windows.Forms.Button();
             this.btnGenListView = new System.Windows.Forms.Button();
+            this.btnGenDetail = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridTest)).BeginInit();
             this.SuspendLayout();
             // 
@@ -392,12 +393,24 @@ namespace APITestApp
             this.btnGenListView.UseVisualStyleBackColor = true;
             this.btnGenListView.Click += new System.EventHandler(this.btnGenListView_Click);
             // 
+            // btnGenDetail
+            // 
+            this.btnGenDetail.Location = new System.Drawing.Point(1245, 52);
+            this.btnGenDetail.Margin = new System.Windows.Forms.Padding(4);
+            this.btnGenDetail.Name = "btnGenDetail";
+            this.btnGenDetail.Size = new System.Drawing.Size(128, 28);
+            this.btnGenDetail.TabIndex = 50;
+            this.btnGenDetail.Text = "Gen Detail";
+            this.btnGenDetail.UseVisualStyleBackColor = true;
+            this.btnGenDetail.Click += new System.EventHandler(this.btnGenDetail_Click);
+            // 
             // MainForm
             // 
             this.AcceptButton = this.btnSearch;
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1497, 769);
+            this.Controls.Add(this.btnGenDetail);
             this.Controls.Add(this.btnGenListView);
             this.Controls.Add(this.btnGenRepository);
             this.Controls.Add(this.label4);
@@ -463,5 +476,6 @@ namespace APITestApp
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button btnGenRepository;
         private System.Windows.Forms.Button btnGenListView;
+        private System.Windows.Forms.Button btnGenDetail;
     }
 }

@@ -1606,6 +1606,12 @@ namespace APITestApp
             new FormGenListView(genApp).Show();
         }
 
+        private void btnGenDetail_Click(object sender, EventArgs e)
+        {
+            genApp.ProjectFolder = txtProjectFolder.Text;
+            new FormGenDetail(genApp).Show();
+        }
+
         private void button1_Click_1(object sender, EventArgs e)
         {
             if (ExecuteGenCode())

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace APITestApp.Business
@@ -69,6 +70,11 @@ namespace APITestApp.Business
             return Regex.Replace(name, "(?<=[a-z0-9])([A-Z])|(?<=[A-Z])([A-Z][a-z])", "_$1$2").ToLower();
         }
     
+        public static string ConvertToDisplay(string name)
+        {
+            return string.Concat(name.Select(c => c == char.ToUpper(c) ? " " + c : c.ToString()));
+        }
+
         public static void CreateFolder(string folder)
         {
             Directory.CreateDirectory(folder);
@@ -104,6 +110,16 @@ namespace APITestApp.Business
             AddFormGroup(lines, count, resourceLabel, EditControl(p));
         }
 
+        public static void ConvertToTableViewPDFControl(List<string> lines, PropertyGenInfo p, string theme)
+        {
+            lines.Add(string.Format("{0}", "            <td>" + PDFControl("p", p) + "</td>"));
+        }
+
+        public static void ConvertToPDFViewDetailHTMLControl(List<string> lines, PropertyGenInfo p, GenCodeInfo genInf, string modelID, List<ClassGenInfo> listClass, int count, string resourceLabel, string theme, string mastermodel)
+        {
+            AddFormGroup(lines, count, resourceLabel, PDFControl("Model." + mastermodel, p));
+        }
+
         private static void AddFormGroup(List<string> lines, int count, string resourceLabel, string control)
         {
             lines.Add(string.Format("{0}", "                <div class=\"col-md-" + Math.Max(1, 12 / Math.Max(1, count)) + "\">"));
@@ -126,6 +142,21 @@ namespace APITestApp.Business
                     return "<a target=\"_blank\" data-bind=\"attr:{href:" + p.PropertyName + "}, html:" + p.PropertyName + "\"></a>";
                 default:
                     return "<span data-bind=\"html:" + p.PropertyName + "\"></span>";
+            }
+        }
+
+        private static string PDFControl(string item, PropertyGenInfo p)
+        {
+            switch (p.ControlType)
+            {
+                case "CheckBox":
+                    return "<input type=\"checkbox\" disabled=\"disabled\" @(" + item + "." + p.PropertyName + " == true ? \"checked\" : \"\") />";
+                case "DateTimePicker":
+                    return "@string.Format(\"{0:dd/MM/yyyy}\", " + item + "." + p.PropertyName + ")";
+                case "UploadImage":
+                    return "<img style=\"max-height:60px\" src=\"@" + item + "." + p.PropertyName + "\" />";
+                default:
+                    return "@" + item + "." + p.PropertyName;
             }
         }
 

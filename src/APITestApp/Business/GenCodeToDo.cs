@@ -64,6 +64,18 @@ namespace APITestApp.Business
 
     public class GenCodeDetailToDo
     {
+        public List<GenCodeInfo> ListGenInfo { get; set; }
+
+        public GenCodeDetailToDo(string action, string controller, string mvcName, string projectFolder)
+        {
+            string mvcFolder = Path.Combine(projectFolder, mvcName, mvcName);
+            string viewFolder = Path.Combine(mvcFolder, "Views", controller);
+
+            ListGenInfo = new List<GenCodeInfo>();
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "Detail HTMLView", Folder = viewFolder, FileName = action + ".cshtml", ModelName = action, ProjectName = mvcName, IsGen = true });
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "Detail JScript", Folder = viewFolder, FileName = "_" + action + "_JScript.cshtml", ModelName = action, ProjectName = mvcName, IsGen = true });
+            ListGenInfo.Add(new GenCodeInfo() { JobName = "Detail_Resource", Folder = Path.Combine(mvcFolder, "Resources", "Views", controller), FileName = action + ".resx", ModelName = action, ProjectName = mvcName, IsGen = true });
+        }
     }
 
     public class GenCodeProcessToDo
