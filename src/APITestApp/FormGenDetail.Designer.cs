@@ -256,6 +256,7 @@ namespace APITestApp
             // 
             // gvProperty
             // 
+            this.gvProperty.AllowUserToAddRows = false;
             this.gvProperty.AutoGenerateColumns = false;
             this.gvProperty.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gvProperty.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
