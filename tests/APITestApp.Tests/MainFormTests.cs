@@ -26,6 +26,7 @@ namespace APITestApp.Tests
                 form.Show();
 
                 Assert.Equal(MySettings.MainWin_Title, form.Text);
+                Assert.Equal(MySettings.MainWin_MinWidth, form.Width);
                 Assert.Empty(TestHelper.Get<GenApp>(form, "genApp").ListProperty);
             }
         }
