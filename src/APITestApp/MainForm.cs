@@ -51,7 +51,6 @@ namespace APITestApp
                 else
                 {
                     search = true;
-            listSelectedGen = genApp.ListProperty.Where(c => c.ClassName.ToLower().Equals(txtSearch.Text.ToLower())).ToList();
                     var lData = genApp.ListProperty.Where(c => c.ClassName.ToLower().Equals(txtSearch.Text.ToLower())).ToList();
                     dataGridTest.DataSource = lData;
                 }
