@@ -10,10 +10,7 @@ namespace APITestApp.Tests
     {
         private static FormGenDetail OpenFromMainForm(string folder)
         {
-            var main = MainFormTests.OpenWithModels();
-            TestHelper.Get<TextBox>(main, "txtProjectFolder").Text = folder;
-            TestHelper.Click(main, "btnGenDetail_Click");
-            var form = Application.OpenForms.OfType<FormGenDetail>().Last();
+            var form = MainFormTests.OpenFormWithModels<FormGenDetail>(folder, "btnGenDetail_Click");
             TestHelper.Get<ComboBox>(form, "cmbMaster").Text = "Order";
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "OrderDetail" });
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Customer" });

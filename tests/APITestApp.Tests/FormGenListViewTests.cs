@@ -10,10 +10,7 @@ namespace APITestApp.Tests
     {
         private static FormGenListView OpenFromMainForm(string folder)
         {
-            var main = MainFormTests.OpenWithModels();
-            TestHelper.Get<TextBox>(main, "txtProjectFolder").Text = folder;
-            TestHelper.Click(main, "btnGenListView_Click");
-            var form = Application.OpenForms.OfType<FormGenListView>().Last();
+            var form = MainFormTests.OpenFormWithModels<FormGenListView>(folder, "btnGenListView_Click");
             TestHelper.Get<TextBox>(form, "txtController").Text = "Orders";
             TestHelper.Get<TextBox>(form, "txtAction").Text = "ListOrders";
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Order" });

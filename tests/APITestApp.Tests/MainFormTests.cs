@@ -18,6 +18,14 @@ namespace APITestApp.Tests
             return form;
         }
 
+        public static T OpenFormWithModels<T>(string folder, string openHandler) where T : Form
+        {
+            var main = OpenWithModels();
+            TestHelper.Get<TextBox>(main, "txtProjectFolder").Text = folder;
+            TestHelper.Click(main, openHandler);
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
         [Fact]
         public void StartsWithTitleAndSizeFromSettingsWhenNoAssemblyIsSet()
         {
