@@ -122,7 +122,7 @@ namespace APITestApp.Business
 
         private static void AddFormGroup(List<string> lines, int count, string resourceLabel, string control)
         {
-            lines.Add(string.Format("{0}", "                <div class=\"col-md-" + Math.Max(1, 12 / Math.Max(1, count)) + "\">"));
+            lines.Add(string.Format("{0}", "                <div class=\"col-md-" + Math.Max(1, 12 / count) + "\">"));
             lines.Add(string.Format("{0}", "                    <div class=\"form-group\">"));
             lines.Add(string.Format("{0}", "                        <label class=\"control-label\">" + resourceLabel + "</label>"));
             lines.Add(string.Format("{0}", "                        " + control));
