@@ -1054,7 +1054,7 @@ namespace APITestApp
                         break;
                 }
 
-                index = fileContents.FindIndex(u => u.Contains($"{dataType} {CommonService.ConvertToVariable(editProperty.PropertyName)};"));
+                index = fileContents.FindIndex(u => u.Contains(dataType.EndsWith(";") ? dataType : $"{dataType} {CommonService.ConvertToVariable(editProperty.PropertyName)};"));
                 if (index > -1)
                 {
                     int rangeIndex = dataType == "bool?" ? index - 2 : index - 1;

@@ -127,6 +127,7 @@ namespace APITestApp.Tests
             foreach (var p in TestHelper.Get<GenApp>(form, "genApp").ListProperty)
             {
                 p.IsGen = ticked.Contains(p.PropertyName);
+                if (p.PropertyName == "OrderDetails") p.ClassMap = "OrderDetail";
             }
             return form;
         }
@@ -161,11 +162,11 @@ namespace APITestApp.Tests
         public void GenRepositoryAgainAddsANewlyTickedPropertyToExistingViewModelFiles()
         {
             string folder = TestHelper.NewFolder();
-            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid"))
+            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid", "OrderDetails"))
             {
                 Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
             }
-            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid", "OrderDate"))
+            using (var form = SearchOrder(folder, "Id", "CustomerName", "IsPaid", "OrderDetails", "OrderDate"))
             {
                 Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
             }
@@ -179,6 +180,7 @@ namespace APITestApp.Tests
             Assert.Equal(1, Count(model, "String? customerName;"));
             Assert.Equal(1, Count(model, "bool? isPaid;"));
             Assert.Equal(1, Count(model, "DateTime? orderDate;"));
+            Assert.Equal(1, Count(model, "List<OrderDetail>? orderDetails;"));
             Assert.Equal(2, Count(model, "@JsonKey(defaultValue: false)"));
             string pageViewModel = Path.Combine(viewModel, "order_spageviewmodel.dart");
             Assert.Equal(1, Count(pageViewModel, "'customerName': model.customerName,"));
