@@ -227,7 +227,7 @@ namespace APITestApp
         {
             if (e.ColumnIndex == 1)
             {
-                if (ListDetailModel.Count > 0)
+                if (!string.IsNullOrEmpty(ListDetailModel.ElementAtOrDefault(e.RowIndex)?.ClassName))
                 {
                     FormGenDetailModelConfig formConfig = new FormGenDetailModelConfig(genApp, ListDetailModel[e.RowIndex].ClassName);
                     formConfig.ShowDialog();
@@ -307,7 +307,7 @@ namespace APITestApp
 
             if (ListDetailModel.Count > 0)
             {
-                listDetailModel = ListDetailModel.Select(u => u.ClassName).ToList();
+                listDetailModel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).Select(u => u.ClassName).ToList();
             }
 
             if (ListProperty.Count(u => u.IsGen && u.ControlType == "DropDownList") > 0)

@@ -14,6 +14,7 @@ namespace APITestApp.Tests
             TestHelper.Get<ComboBox>(form, "cmbMaster").Text = "Order";
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "OrderDetail" });
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Customer" });
+            form.ListDetailModel.Add(new ClassGenInfo());
             TestHelper.Get<TextBox>(form, "txtController").Text = "Orders";
             TestHelper.Get<TextBox>(form, "txtAction").Text = "ViewOrder";
             TestHelper.Get<TextBox>(form, "txtMainModel").Text = "Order";
@@ -82,6 +83,7 @@ namespace APITestApp.Tests
                 Assert.False(form.ListProperty.Single(p => p.PropertyName == "Total").IsGen);
                 Assert.True(form.ListProperty.Single(p => p.PropertyName == "CustomerName").IsGen);
                 Assert.Equal(new[] { "OrderDetail", "Customer" }, form.ListDetailModel.Select(m => m.ClassName));
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
             }
             File.Delete(configFile);
         }

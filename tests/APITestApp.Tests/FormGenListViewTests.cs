@@ -15,6 +15,7 @@ namespace APITestApp.Tests
             TestHelper.Get<TextBox>(form, "txtAction").Text = "ListOrders";
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Order" });
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "OrderDetail" });
+            form.ListDetailModel.Add(new ClassGenInfo());
             TestHelper.Get<ComboBox>(form, "cmbViewType").Text = "ListViews";
             return form;
         }
@@ -61,6 +62,8 @@ namespace APITestApp.Tests
             using (var form = OpenFromMainForm(folder))
             {
                 var grid = TestHelper.Get<DataGridView>(form, "gvDetail");
+                TestHelper.Call(form, "gvDetail_CellClick", grid, new DataGridViewCellEventArgs(1, 2));
+                Assert.Empty(Application.OpenForms.OfType<FormGenDetailModelConfig>());
                 TestHelper.WithModal<FormGenDetailModelConfig>(config =>
                 {
                     Assert.Equal("OrderDetail", config.ClassName);
@@ -111,13 +114,13 @@ namespace APITestApp.Tests
             using (var form = OpenFromMainForm(folder))
             {
                 TestHelper.Get<TextBox>(form, "txtAction").Text = "Other";
-                form.ListDetailModel.Clear();
 
                 TestHelper.Call(form, "LoadConfig", configFile);
 
                 Assert.Equal("ListOrders", TestHelper.Get<TextBox>(form, "txtAction").Text);
                 Assert.Equal("Order list", TestHelper.Get<TextBox>(form, "txtTitle").Text);
                 Assert.Equal(new[] { "Order", "OrderDetail" }, form.ListDetailModel.Select(m => m.ClassName));
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
             }
             File.Delete(configFile);
         }
