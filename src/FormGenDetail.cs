@@ -303,7 +303,7 @@ namespace APITestApp
             {
                 detailModel.ListProperty = genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();
             }
-            config.ListDetailModel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).ToList();
+            config.ListDetailModel = ChosenDetailModels.ToList();
             CommonService.CreateFolder(folder);
             CommonService.WriteJsonToFile(fileName, config);
         }

@@ -37,6 +37,12 @@ namespace APITestApp
 
         public List<ClassGenInfo> ListDetailModel { get; set; }
 
+        // The grid's new row leaves an entry with no class chosen: it is not a detail model.
+        private IEnumerable<ClassGenInfo> ChosenDetailModels
+        {
+            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)); }
+        }
+
         private void FormGenDetail_Load(object sender, EventArgs e)
         {
             ListProperty = new List<PropertyGenInfo>();
@@ -132,7 +138,7 @@ namespace APITestApp
             List<string> fileContent = new List<string>();
             string fileName = Path.Combine(task.Folder, task.FileName);
             string masterModel = cmbMaster.Text;
-            List<string> listDetailModel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
+            List<string> listDetailModel = ChosenDetailModels.OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
             List<string> listLookupModel = ListProperty.Where(u => u.IsGen && u.ControlType == "DropDownList").Select(u => u.ClassMap).ToList();
             List<string> listLookupPopupModel = ListProperty.Where(u => u.IsGen && u.ControlType == "PopupSelect").Select(u => u.ClassMap).ToList();
             List<string> listDetailPopupModel = listDetailModel.Select(m => genApp.ListProperty.FirstOrDefault(u => u.ClassName == m && u.IsGen && u.ControlType == "PopupSelect"))
@@ -235,7 +241,7 @@ namespace APITestApp
 
             if (ListDetailModel.Count > 0)
             {
-                listdetailmodel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
+                listdetailmodel = ChosenDetailModels.OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
             }
             if (ListProperty.Where(u => u.IsGen && u.ControlType == "DropDownList").Count() > 0)
             {

@@ -62,6 +62,12 @@ namespace APITestApp
         public List<PropertyGenInfo> ListProperty { get; set; }
         public List<ClassGenInfo> ListDetailModel { get; set; }
 
+        // The grid's new row leaves an entry with no class chosen: it is not a detail model.
+        private IEnumerable<ClassGenInfo> ChosenDetailModels
+        {
+            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)); }
+        }
+
         private BindingSource _gridSource;
         private BindingSource _gridSource1;
 
@@ -307,7 +313,7 @@ namespace APITestApp
 
             if (ListDetailModel.Count > 0)
             {
-                listDetailModel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).Select(u => u.ClassName).ToList();
+                listDetailModel = ChosenDetailModels.Select(u => u.ClassName).ToList();
             }
 
             if (ListProperty.Count(u => u.IsGen && u.ControlType == "DropDownList") > 0)

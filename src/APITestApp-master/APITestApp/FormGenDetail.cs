@@ -631,7 +631,7 @@ namespace APITestApp
             #region validate view model
             result.Add($"{"        self.validateViewModel = function () {"}");
             result.Add($"{"            self.checkVal" + mastermodel + "(\"All\", self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "());"}");
-            foreach (var detail in ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)))
+            foreach (var detail in ChosenDetailModels)
             {
                 result.Add($"{"            ko.utils.arrayForEach(self." + detail.ClassName.ConvertToVariable() + "sVM().arr" + detail.ClassName + "(), function (" + detail.ClassName.ConvertToVariable() + ") {"}");
                 result.Add($"{"                self.checkVal" + detail.ClassName + "(\"All\", " + detail.ClassName.ConvertToVariable() + ");"}");
@@ -640,7 +640,7 @@ namespace APITestApp
             result.Add($"{"            var isVal = false;"}");
 
             result.Add($"{"            isVal = self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "().valManager().isValid();"}");
-            foreach (var detail in ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)))
+            foreach (var detail in ChosenDetailModels)
             {
                 result.Add($"{"            if (isVal == true && self." + detail.ClassName.ConvertToVariable() + "sVM().arr" + detail.ClassName + "().length>0) {"}");
                 result.Add($"{"                var inVal" + detail.ClassName + " = ko.utils.arrayFirst(self." + detail.ClassName.ConvertToVariable() + "sVM().arr" + detail.ClassName + "(), function (" + detail.ClassName.ConvertToVariable() + ") {"}");
@@ -675,7 +675,7 @@ namespace APITestApp
             result.Add($"{"                }"}");
             result.Add($"{"            }"}");
             result.Add($"{"        };"}");
-            foreach (var detail in ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)))
+            foreach (var detail in ChosenDetailModels)
             {
                 result.Add($"{"        self.checkVal" + detail.ClassName + " = function (caseName, " + detail.ClassName.ConvertToVariable() + ") {"}");
                 result.Add($"{"            if (caseName != \"All\") {"}");
@@ -720,7 +720,7 @@ namespace APITestApp
                 }
             }
             #endregion
-            foreach (var detail in ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)))
+            foreach (var detail in ChosenDetailModels)
             {
                 result.Add($"{"        function Val" + detail.ClassName + "(fieldName, item) {"}");
                 result.Add($"{"            switch (fieldName) {"}");

@@ -383,7 +383,7 @@ namespace APITestApp
             listScript.Add(string.Format("{0}", "        };"));
 
 
-            foreach (var detail in ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)))
+            foreach (var detail in ChosenDetailModels)
             {
                 listScript.Add(string.Format("{0}", "        self.checkVal" + detail.ClassName + " = function (casename, " + detail.ClassName.ToLower() + ") {"));
                 listScript.Add(string.Format("{0}", "            if (casename != \"All\") {"));

@@ -354,7 +354,7 @@ namespace APITestApp
 
             if (ListDetailModel.Count > 0)
             {
-                detailmodels = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
+                detailmodels = ChosenDetailModels.OrderBy(u => u.ClassName).Select(u => u.ClassName).ToList();
             }
 
             // master view page

@@ -85,7 +85,7 @@ namespace APITestApp
 
             if (ListDetailModel.Count > 0)
             {
-                detailmodels = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).Select(u => u.ClassName).ToList();
+                detailmodels = ChosenDetailModels.Select(u => u.ClassName).ToList();
             }
 
             if (ListProperty.Where(u => u.IsGen == true && u.ControlType == "DropDownList").Count() > 0)

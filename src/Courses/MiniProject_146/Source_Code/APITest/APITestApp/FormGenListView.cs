@@ -30,7 +30,7 @@ namespace APITestApp
             List<string> detailmodel = new List<string>();
             if (ListDetailModel.Count > 0)
             {
-                detailmodel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).Select(u => u.ClassName).ToList();
+                detailmodel = ChosenDetailModels.Select(u => u.ClassName).ToList();
             }
             if (ListProperty.Where(u => u.IsGen == true && u.ControlType == "DropDownList").Count() > 0)
             {
@@ -419,7 +419,7 @@ namespace APITestApp
             {
                 detailModel.ListProperty = this.genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();
             }
-            MasterConfig.ListDetailModel = ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)).ToList();
+            MasterConfig.ListDetailModel = ChosenDetailModels.ToList();
 
             CommonService.CreateFolder(masterFolder);
             CommonService.WriteJsonToFile(masterFile, MasterConfig);
