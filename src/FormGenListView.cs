@@ -152,7 +152,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                        <div class=\"caption\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <h4 data-bind=\"html:"+ firstText.PropertyName+"\"></h4>"));
+                                lines.Add(string.Format("{0}", "                            <h4 data-bind=\"text:"+ firstText.PropertyName+"\"></h4>"));
 
                             }
                             else
@@ -162,7 +162,7 @@ namespace APITestApp
 
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <p data-bind=\"html:"+second.PropertyName+"\"></p>"));
+                                lines.Add(string.Format("{0}", "                            <p data-bind=\"text:"+second.PropertyName+"\"></p>"));
                             }
                             else
                             {
@@ -220,7 +220,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                       <div class=\"c-info\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                           <strong data-bind=\"html:"+firstText.PropertyName+"\"></strong>"));
+                                lines.Add(string.Format("{0}", "                           <strong data-bind=\"text:"+firstText.PropertyName+"\"></strong>"));
 
                             }
                             else
@@ -229,7 +229,7 @@ namespace APITestApp
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                           <small data-bind=\"html:"+second.PropertyName+"\"></small>"));
+                                lines.Add(string.Format("{0}", "                           <small data-bind=\"text:"+second.PropertyName+"\"></small>"));
 
                             }
                             else
@@ -347,7 +347,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                        <div class=\"media-body\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <div class=\"lv-title\" data-bind=\"html:" + firstText.PropertyName + "\"></div>"));
+                                lines.Add(string.Format("{0}", "                            <div class=\"lv-title\" data-bind=\"text:" + firstText.PropertyName + "\"></div>"));
 
                             }
                             else
@@ -356,7 +356,7 @@ namespace APITestApp
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <small class=\"lv-small\" data-bind=\"html:" + second.PropertyName + "\"></small>"));
+                                lines.Add(string.Format("{0}", "                            <small class=\"lv-small\" data-bind=\"text:" + second.PropertyName + "\"></small>"));
 
                             }
                             else
@@ -420,12 +420,12 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                <div class=\"carousel-caption\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <h3 data-bind=\"html:"+firstText.PropertyName+"\">First Slide Label</h3>"));
+                                lines.Add(string.Format("{0}", "                    <h3 data-bind=\"text:"+firstText.PropertyName+"\">First Slide Label</h3>"));
 
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <p data-bind=\"html:"+second.PropertyName+"\">Some sample text goes here...</p>"));
+                                lines.Add(string.Format("{0}", "                    <p data-bind=\"text:"+second.PropertyName+"\">Some sample text goes here...</p>"));
                             }
                             
                             lines.Add(string.Format("{0}", "                </div>"));
@@ -612,7 +612,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                        <div class=\"caption\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <h4 data-bind=\"html:" + firstText.PropertyName + "\"></h4>"));
+                                lines.Add(string.Format("{0}", "                            <h4 data-bind=\"text:" + firstText.PropertyName + "\"></h4>"));
 
                             }
                             else
@@ -622,7 +622,7 @@ namespace APITestApp
 
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <p data-bind=\"html:" + second.PropertyName + "\"></p>"));
+                                lines.Add(string.Format("{0}", "                            <p data-bind=\"text:" + second.PropertyName + "\"></p>"));
                             }
                             else
                             {
@@ -680,7 +680,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                       <div class=\"c-info\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                           <strong data-bind=\"html:" + firstText.PropertyName + "\"></strong>"));
+                                lines.Add(string.Format("{0}", "                           <strong data-bind=\"text:" + firstText.PropertyName + "\"></strong>"));
 
                             }
                             else
@@ -689,7 +689,7 @@ namespace APITestApp
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                           <small data-bind=\"html:" + second.PropertyName + "\"></small>"));
+                                lines.Add(string.Format("{0}", "                           <small data-bind=\"text:" + second.PropertyName + "\"></small>"));
 
                             }
                             else
@@ -807,7 +807,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                        <div class=\"media-body\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <div class=\"lv-title\" data-bind=\"html:" + firstText.PropertyName + "\"></div>"));
+                                lines.Add(string.Format("{0}", "                            <div class=\"lv-title\" data-bind=\"text:" + firstText.PropertyName + "\"></div>"));
 
                             }
                             else
@@ -816,7 +816,7 @@ namespace APITestApp
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <small class=\"lv-small\" data-bind=\"html:" + second.PropertyName + "\"></small>"));
+                                lines.Add(string.Format("{0}", "                            <small class=\"lv-small\" data-bind=\"text:" + second.PropertyName + "\"></small>"));
 
                             }
                             else
@@ -880,12 +880,12 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                <div class=\"carousel-caption\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <h3 data-bind=\"html:" + firstText.PropertyName + "\">First Slide Label</h3>"));
+                                lines.Add(string.Format("{0}", "                    <h3 data-bind=\"text:" + firstText.PropertyName + "\">First Slide Label</h3>"));
 
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <p data-bind=\"html:" + second.PropertyName + "\">Some sample text goes here...</p>"));
+                                lines.Add(string.Format("{0}", "                    <p data-bind=\"text:" + second.PropertyName + "\">Some sample text goes here...</p>"));
                             }
 
                             lines.Add(string.Format("{0}", "                </div>"));
@@ -1029,7 +1029,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                                <small class=\"text-muted\">Category</small>"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                                <a href=\"#\" class=\"product-name\" data-bind=\"html:" + firstText.PropertyName + "\"> Product</a>"));
+                                lines.Add(string.Format("{0}", "                                <a href=\"#\" class=\"product-name\" data-bind=\"text:" + firstText.PropertyName + "\"> Product</a>"));
 
                             }
                             else
@@ -1040,7 +1040,7 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                                <div class=\"small m-t-xs\">"));
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                            <p data-bind=\"html:" + second.PropertyName + "\"></p>"));
+                                lines.Add(string.Format("{0}", "                            <p data-bind=\"text:" + second.PropertyName + "\"></p>"));
                             }
                             else
                             {
@@ -1087,12 +1087,12 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "                <div class=\"carousel-caption\">"));
                             if (firstText != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <h2 data-bind=\"html:" + firstText.PropertyName + "\">First Slide Label</h2>"));
+                                lines.Add(string.Format("{0}", "                    <h2 data-bind=\"text:" + firstText.PropertyName + "\">First Slide Label</h2>"));
 
                             }
                             if (second != null)
                             {
-                                lines.Add(string.Format("{0}", "                    <p data-bind=\"html:" + second.PropertyName + "\">Some sample text goes here...</p>"));
+                                lines.Add(string.Format("{0}", "                    <p data-bind=\"text:" + second.PropertyName + "\">Some sample text goes here...</p>"));
                             }
 
                             lines.Add(string.Format("{0}", "        </div>"));

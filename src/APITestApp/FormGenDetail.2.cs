@@ -258,7 +258,7 @@ namespace APITestApp
             lstView.Add(string.Format("{0}", "                                                    <button class=\"btn btn-md\" data-bind=\"visible:isSelected()==false,click:$root.select" + popupmodels + "\"><i class=\"glyphicon glyphicon-plus\"></i></button>"));
             lstView.Add(string.Format("{0}", "                                                </td>"));
             lstView.Add(string.Format("{0}", "                                                <td class=\"col-md-5\">"));
-            lstView.Add(string.Format("{0}", "                                                    <span data-bind=\"html:" + CommonService.ConvertToVariable(first.PropertyName) + "()\"></span>"));
+            lstView.Add(string.Format("{0}", "                                                    <span data-bind=\"text:" + CommonService.ConvertToVariable(first.PropertyName) + "()\"></span>"));
             lstView.Add(string.Format("{0}", "                                                </td>"));
             lstView.Add(string.Format("{0}", "                                            </tr>"));
             lstView.Add(string.Format("{0}", "                                        </tbody>"));
@@ -306,7 +306,7 @@ namespace APITestApp
             lstView.Add(string.Format("{0}", "                                                    <button class=\"btn btn-md\" data-bind=\"click: $root.unselect" + popupmodels + "\"><i class=\"glyphicon glyphicon-remove\"></i></button>"));
             lstView.Add(string.Format("{0}", "                                                </td>"));
             lstView.Add(string.Format("{0}", "                                                <td class=\"col-md-9\">"));
-            lstView.Add(string.Format("{0}", "                                                   <span data-bind=\"html:" + CommonService.ConvertToVariable(first.PropertyName) + "()\"></span>"));
+            lstView.Add(string.Format("{0}", "                                                   <span data-bind=\"text:" + CommonService.ConvertToVariable(first.PropertyName) + "()\"></span>"));
             lstView.Add(string.Format("{0}", "                                                </td>"));
             lstView.Add(string.Format("{0}", "                                            </tr>"));
             lstView.Add(string.Format("{0}", "                                        </tbody>"));

@@ -144,11 +144,10 @@ namespace APITestApp
 
         private bool ExecuteGenCode()
         {
-            List<GenCodeInfo> lListGenCode = genApp.GenToDo.ListGenInfo.Where(t => t.IsGen).ToList();
-            var listAccessProperty = listSelectedGen.Where(p => p.IsGen).ToList();
-
             try
             {
+                List<GenCodeInfo> lListGenCode = genApp.GenToDo.ListGenInfo.Where(t => t.IsGen).ToList();
+                var listAccessProperty = listSelectedGen.Where(p => p.IsGen).ToList();
                 foreach (GenCodeInfo genInf in lListGenCode)
                 {
                     DoGeneration(listAccessProperty, genInf);
@@ -259,10 +258,9 @@ namespace APITestApp
 
         private bool ExecuteGenUI()
         {
-            List<GenCodeInfo> lListGenCode = genApp.GenToDo.ListGenInfo.Where(t => t.IsGen).ToList();
-
             try
             {
+                List<GenCodeInfo> lListGenCode = genApp.GenToDo.ListGenInfo.Where(t => t.IsGen).ToList();
                 foreach (GenCodeInfo genInf in lListGenCode)
                 {
                     DoGenerationUI(genInf);
@@ -552,6 +550,23 @@ namespace APITestApp
             var lastModuleName = MySettings.MobileProjectName.ToLower();
             var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
             var className = genInf.ModelName;
+            var resourceName = $"{genInf.ModuleName}Resource";
+
+            output.Add(string.Format($"import 'package:json_annotation/json_annotation.dart';"));
+            output.Add(string.Format($"import 'package:mobx/mobx.dart';"));
+            output.Add(string.Format($""));
+            output.Add(string.Format($"part '{genInf.FileName.Replace(".dart", ".g.dart';")}"));
+            output.Add(string.Format($""));
+            output.Add(string.Format($"@JsonSerializable()"));
+            output.Add(string.Format("{0}", $"class {resourceName} extends _{resourceName} with _${resourceName} {{"));
+            output.Add(string.Format($"  {resourceName}();"));
+            output.Add(string.Format($""));
+            output.Add(string.Format($"  factory {resourceName}.fromJson(Map<String, dynamic> json) => _${resourceName}FromJson(json);"));
+            output.Add(string.Format($""));
+            output.Add(string.Format($"  Map<String, dynamic> toJson() => _${resourceName}ToJson(this);"));
+            output.Add(string.Format("{0}", $"}}"));
+            output.Add(string.Format($""));
+            output.Add(string.Format("{0}", $"abstract class _{resourceName} with Store {{"));
 
             for (int i = 0; i < listAccessProperty.Count; i++)
             {
@@ -1324,7 +1339,7 @@ namespace APITestApp
             output.Add(string.Format($""));
             output.Add(string.Format("{0}", $"  Future<void> gotoPage(page) async {{"));
             output.Add(string.Format("{0}", $"if (!apiStatusStore.isLoading) {{"));
-            output.Add(string.Format("{0}", $"    if(page != paging.pageIndex && page < page.totalPage) {{"));
+            output.Add(string.Format("{0}", $"    if(page != paging.pageIndex && page <= paging.totalPage) {{"));
             output.Add(string.Format($"      paging.pageIndex = page;"));
             output.Add(string.Format($"      await search{className}s();"));
             output.Add(string.Format("{0}", $"    }}"));
@@ -1346,7 +1361,7 @@ namespace APITestApp
             output.Add(string.Format("{0}", $"  }}"));
             output.Add(string.Format($""));
             output.Add(string.Format("{0}", $"  Future<void> startSort(String field) async {{"));
-            output.Add(string.Format("{0}", $"    if(sortField.containsKey(sortField)) {{"));
+            output.Add(string.Format("{0}", $"    if(sortField.containsKey('sortField')) {{"));
             output.Add(string.Format($"      sortField['sortField'] = field;"));
             output.Add(string.Format($"      sortField['sortDirection'] = !(sortField['sortDirection'] as bool);"));
             output.Add(string.Format("{0}", $"    }} else {{"));

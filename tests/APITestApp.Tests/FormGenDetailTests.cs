@@ -34,8 +34,8 @@ namespace APITestApp.Tests
 
                 string view = File.ReadAllText(Path.Combine(views, "ViewOrder.cshtml"));
                 Assert.Contains("<partial name=\"_ViewOrder_JScript\" />", view);
-                Assert.Contains("<span data-bind=\"html:CustomerName\"></span>", view);
-                Assert.Contains("<td><span data-bind=\"html:ProductName\"></span></td>", view);
+                Assert.Contains("<span data-bind=\"text:CustomerName\"></span>", view);
+                Assert.Contains("<td><span data-bind=\"text:ProductName\"></span></td>", view);
                 Assert.DoesNotContain("value:ProductName", view);
                 Assert.Contains("var ViewOrderViewModel = function () {", File.ReadAllText(Path.Combine(views, "_ViewOrder_JScript.cshtml")));
                 string resource = File.ReadAllText(Path.Combine(mvc, "Resources", "Views", "Orders", "ViewOrder.resx"));

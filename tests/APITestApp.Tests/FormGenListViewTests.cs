@@ -36,8 +36,8 @@ namespace APITestApp.Tests
                 string views = Path.Combine(MvcFolder(folder), "Views", "Orders");
                 string view = File.ReadAllText(Path.Combine(views, "ListOrders.cshtml"));
                 Assert.Contains("<partial name=\"_ListOrders_JScript\"", view);
-                Assert.Contains("data-bind=\"html:CustomerName\"", view);
-                Assert.Contains("data-bind=\"html:ProductName\"", view);
+                Assert.Contains("data-bind=\"text:CustomerName\"", view);
+                Assert.Contains("data-bind=\"text:ProductName\"", view);
                 Assert.Contains("self.OrderDetailsVM = ko.observable(null);", File.ReadAllText(Path.Combine(views, "_ListOrders_JScript.cshtml")));
                 Assert.Contains("Order_Label_CustomerName", File.ReadAllText(Path.Combine(MvcFolder(folder), "Resource", "Orders", "ListOrders.resx")));
                 string controller = Path.Combine(MvcFolder(folder), "Controllers", MySettings.MVCProjectName, "OrdersController.cs");
@@ -74,8 +74,8 @@ namespace APITestApp.Tests
                 Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
 
                 string view = File.ReadAllText(Path.Combine(MvcFolder(folder), "Views", "Orders", "ListOrders.cshtml"));
-                Assert.DoesNotContain("html:ProductName", view);
-                Assert.Contains("html:Quantity", view);
+                Assert.DoesNotContain("text:ProductName", view);
+                Assert.Contains("text:Quantity", view);
             }
         }
 

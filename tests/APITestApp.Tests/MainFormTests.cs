@@ -36,6 +36,8 @@ namespace APITestApp.Tests
                 Assert.Equal(MySettings.MainWin_Title, form.Text);
                 Assert.Equal(MySettings.MainWin_MinWidth, form.Width);
                 Assert.Empty(TestHelper.Get<GenApp>(form, "genApp").ListProperty);
+                Assert.False((bool)TestHelper.Call(form, "ExecuteGenCode"));
+                Assert.False((bool)TestHelper.Call(form, "ExecuteGenUI"));
             }
         }
 
@@ -151,10 +153,15 @@ namespace APITestApp.Tests
                 string resource = Path.Combine(folder, "data", "lib", "data", "model", "sales", "sales_resource.dart");
                 Assert.Equal(1, Count(resource, "String? customerName;"));
                 Assert.Equal(0, Count(resource, "total"));
+                Assert.Equal(1, Count(resource, "part 'sales_resource.g.dart';"));
+                Assert.Equal(1, Count(resource, "abstract class _SalesResource with Store {"));
                 string viewModel = Path.Combine(folder, MySettings.MobileProjectName, "lib", "view_model", "order");
                 Assert.Equal(1, Count(Path.Combine(viewModel, "order_store.dart"), "case 'customerName':"));
                 Assert.Equal(1, Count(Path.Combine(viewModel, "order.dart"), "part 'order.g.dart';"));
-                Assert.Equal(1, Count(Path.Combine(viewModel, "order_spageviewmodel.dart"), "'customerName': model.customerName,"));
+                string pageViewModel = Path.Combine(viewModel, "order_spageviewmodel.dart");
+                Assert.Equal(1, Count(pageViewModel, "'customerName': model.customerName,"));
+                Assert.Equal(1, Count(pageViewModel, "if(page != paging.pageIndex && page <= paging.totalPage) {"));
+                Assert.Equal(1, Count(pageViewModel, "if(sortField.containsKey('sortField')) {"));
             }
         }
 

@@ -139,9 +139,9 @@ namespace APITestApp.Business
                 case "UploadImage":
                     return "<img style=\"max-height:60px\" data-bind=\"attr:{src:" + p.PropertyName + "}\" />";
                 case "UploadFile":
-                    return "<a target=\"_blank\" data-bind=\"attr:{href:" + p.PropertyName + "}, html:" + p.PropertyName + "\"></a>";
+                    return "<a target=\"_blank\" data-bind=\"attr:{href:" + p.PropertyName + "}, text:" + p.PropertyName + "\"></a>";
                 default:
-                    return "<span data-bind=\"html:" + p.PropertyName + "\"></span>";
+                    return "<span data-bind=\"text:" + p.PropertyName + "\"></span>";
             }
         }
 
