@@ -34,19 +34,15 @@ namespace APITestApp
                     lst.Add($"{@"                        </div>"}");
                     lst.Add($"{@"                    </div>"}");
 
-                    int numdetails = 0;
+                    var seen = new List<string>();
                     int numdetailrow = 0;
                     foreach (var model in detailmodels)
                     {
                         numdetailrow = detailmodels.Count(u => u == model);
-                        if (numdetails == 0)
-                        {
-                            numdetails = numdetailrow;
-                        }
                         if (numdetailrow > 1)
                         {
-                            numdetails--;
-                            int order = numdetailrow - numdetails;
+                            seen.Add(model);
+                            int order = seen.Count(u => u == model);
                             var propertydetails = genApp.ListProperty.Where(u => u.ClassName == model).ToList();
 
                             lst.Add($"{@"                    <div class=""row"">"}");

@@ -123,7 +123,6 @@ namespace APITestApp
                             lines.Add(string.Format("{0}", "            </tr>"));
                             lines.Add(string.Format("{0}", "        </tfoot>"));
                             lines.Add(string.Format("{0}", "    </table>"));
-                            lines.Add(string.Format("{0}", "</div>"));
                             lines.Add(string.Format("{0}", "<script id=\"" + detailmodel + order + "Item\" type=\"text/html\">"));
                             lines.Add(string.Format("{0}", "<tr data-bind=\"visible:EditMode()!='Delete'\">"));
                             foreach (var item in fillterProperty)
@@ -1095,6 +1094,7 @@ namespace APITestApp
                                 lines.Add(string.Format("{0}", "                    <p data-bind=\"text:" + second.PropertyName + "\">Some sample text goes here...</p>"));
                             }
 
+                            lines.Add(string.Format("{0}", "                </div>"));
                             lines.Add(string.Format("{0}", "        </div>"));
                             lines.Add(string.Format("{0}", "    </div>"));
                             lines.Add(string.Format("{0}", "</div>"));

@@ -48,19 +48,15 @@ namespace APITestApp
             lstView.Add(string.Format("{0}", "    </div>"));
             lstView.Add(string.Format("{0}", "</div>"));
 
-            var i = 0;
+            var seen = new List<string>();
             var j = 0;
             foreach (var s in detailmodels)
             {
                 j = detailmodels.Count(u => u == s);
-                if (i == 0)
-                {
-                    i = j;
-                }
                 if (j > 1)
                 {
-                    i--;
-                    var r = j - i;
+                    seen.Add(s);
+                    var r = seen.Count(u => u == s);
                     var listDetailP = genApp.ListProperty.Where(u => u.ClassName == s).ToList();
                     lstView.Add(string.Format("{0}", "<div class=\"row\">"));
                     lstView.Add(string.Format("{0}", "    <div class=\"col-md-12\" data-bind=\"with:$root." + CommonService.ConvertToVariable(s) + r + "sVM\">"));

@@ -37,10 +37,10 @@ namespace APITestApp
 
         public List<ClassGenInfo> ListDetailModel { get; set; }
 
-        // The grid's new row leaves an entry with no class chosen: it is not a detail model.
+        // The grid's new row leaves an entry with no class chosen, and "Empty" chooses none: neither is a detail model.
         private IEnumerable<ClassGenInfo> ChosenDetailModels
         {
-            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)); }
+            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName) && u.ClassName != "Empty"); }
         }
 
         private void FormGenDetail_Load(object sender, EventArgs e)

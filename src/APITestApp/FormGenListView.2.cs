@@ -51,21 +51,17 @@ namespace APITestApp
 
                         lresult.Add(string.Format("{0}", "                <div class=\"panel-body\">"));
                         var name_count = 0;
-                        var current_name = 0;
+                        var seen = new List<string>();
                         foreach (var name in detailmodels)
                         {
                             ClassGenInfo detail = ListDetailModel.Find(u => u.ClassName == name);
 
                             name_count = detailmodels.Count(u => u == name);
-                            if (current_name == 0)
-                            {
-                                current_name = name_count;
-                            }
                             if (name_count > 1)
                             {
                                 //处理重名对象
-                                current_name--;
-                                int name_no = name_count - current_name;
+                                seen.Add(name);
+                                int name_no = seen.Count(u => u == name);
                                 var plistP = this.genApp.ListProperty.Where(u => u.ClassName == name).ToList<PropertyGenInfo>();
                                 lresult.Add(string.Format("{0}", "                    <div class=\"row\">"));
                                 lresult.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + name + name_no.ToString() + "sVM\">"));
@@ -92,7 +88,7 @@ namespace APITestApp
                         lresult.Add(string.Format("{0}", "@section popup{"));
                         lresult.Add(string.Format("{0}", "}"));
                         lresult.Add(string.Format("{0}", "@section scripts{"));
-                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\")"));
+                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\" />"));
                         lresult.Add(string.Format("{0}", "    <script type=\"text/javascript\">"));
                         lresult.Add(string.Format("{0}", "        var mv = new " + task.ModelName + "ViewModel();"));
                         lresult.Add(string.Format("{0}", "        mv.initData();"));
@@ -205,7 +201,7 @@ namespace APITestApp
                         lresult.Add(string.Format("{0}", "@section popup{"));
                         lresult.Add(string.Format("{0}", "}"));
                         lresult.Add(string.Format("{0}", "@section scripts{"));
-                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\")"));
+                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\" />"));
                         lresult.Add(string.Format("{0}", "    <script type=\"text/javascript\">"));
                         lresult.Add(string.Format("{0}", "        var mv = new " + task.ModelName + "ViewModel();"));
                         lresult.Add(string.Format("{0}", "        mv.initData();"));
@@ -332,7 +328,7 @@ namespace APITestApp
                         {
                             lresult.Add(string.Format("{0}", "    @Scripts.Render(\"~/plugins/slick\")"));
                         }
-                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\")"));
+                        lresult.Add(string.Format("{0}", "    <partial name=\"_" + task.ModelName + "_JScript\" />"));
                         lresult.Add(string.Format("{0}", "    <script type=\"text/javascript\">"));
                         lresult.Add(string.Format("{0}", "        var mv = new " + task.ModelName + "ViewModel();"));
                         lresult.Add(string.Format("{0}", "        mv.initData();"));

@@ -62,10 +62,10 @@ namespace APITestApp
         public List<PropertyGenInfo> ListProperty { get; set; }
         public List<ClassGenInfo> ListDetailModel { get; set; }
 
-        // The grid's new row leaves an entry with no class chosen: it is not a detail model.
+        // The grid's new row leaves an entry with no class chosen, and "Empty" chooses none: neither is a detail model.
         private IEnumerable<ClassGenInfo> ChosenDetailModels
         {
-            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName)); }
+            get { return ListDetailModel.Where(u => !string.IsNullOrEmpty(u.ClassName) && u.ClassName != "Empty"); }
         }
 
         private BindingSource _gridSource;
@@ -347,7 +347,7 @@ namespace APITestApp
 
         private List<string> GenMasterDetailsViewJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
-            int icount = 0;
+            var seen = new List<string>();
             int jcount = 0;
             List<string> fileContent = new List<string>();
             fileContent.Add(string.Format("{0}", "<partial name=\"_CommonJScript\" />"));
@@ -356,32 +356,28 @@ namespace APITestApp
 
             foreach (string m in detailmodels.Distinct<string>())
             {
-                fileContent.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + m + "/_" + m + "JScript.js\" type=\"text/javascript\" ></script>"));
-                fileContent.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + m + "/_" + m + "PageViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
+                fileContent.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + m + "/_" + m + "JScript.js\" type=\"text/javascript\" ></script>"));
+                fileContent.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + m + "/_" + m + "PageViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
             }
             fileContent.Add(string.Format("{0}", "<script type=\"text/javascript\">"));
             fileContent.Add(string.Format("{0}", "    var " + task.ModelName + "ViewModel = function () {"));
             fileContent.Add(string.Format("{0}", "        var self = this;"));
             fileContent.Add(string.Format("{0}", "        self.processing = ko.observable(new ModelProcessing());"));
             fileContent.Add(string.Format("{0}", "        self.transition = ko.observable(new ModelTransition());"));
-            icount = 0;
+            seen = new List<string>();
             jcount = 0;
 
             foreach (string m in detailmodels)
             {
                 jcount = detailmodels.Count(u => u == m);
-                if (icount == 0)
-                {
-                    icount = jcount;
-                }
                 if (jcount > 1)
                 {
-                    icount--;
-                    fileContent.Add(string.Format("{0}", "        self." + m + (jcount - icount).ToString() + "sVM = ko.observable(null);"));
+                    seen.Add(m);
+                    fileContent.Add(string.Format("{0}", "        self." + m + seen.Count(u => u == m).ToString() + "sVM = ko.observable(null);"));
                     List<PropertyGenInfo> listLookupProperty = genApp.ListProperty.Where(u => u.ClassName == m && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (var p in listLookupProperty)
                     {
-                        fileContent.Add(string.Format("{0}", "        self." + p.ClassMap + (jcount - icount).ToString() + "sVM = ko.observable(null);"));
+                        fileContent.Add(string.Format("{0}", "        self." + p.ClassMap + seen.Count(u => u == m).ToString() + "sVM = ko.observable(null);"));
                     }
                 }
                 else
@@ -395,23 +391,19 @@ namespace APITestApp
                 }
             }
             fileContent.Add(string.Format("{0}", "        self.initData = function () {"));
-            icount = 0;
+            seen = new List<string>();
             jcount = 0;
             foreach (string m in detailmodels)
             {
                 jcount = detailmodels.Count(u => u == m);
                 ClassGenInfo classInfo = ListDetailModel.First(u => u.ClassName == m);
-                if (icount == 0)
-                {
-                    icount = jcount;
-                }
                 if (jcount > 1)
                 {
-                    icount--;
-                    fileContent.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(m) + (jcount - icount).ToString() + "sVM = new " + m + "sPageViewModel();"));
-                    fileContent.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(m) + (jcount - icount).ToString() + "sVM.initModel(self.transition, self.processing);"));
-                    fileContent.Add(string.Format("{0}", "            self." + m + (jcount - icount).ToString() + "sVM(" + CommonService.ConvertToVariable(m) + (jcount - icount).ToString() + "sVM);"));
-                    fileContent.Add(string.Format("{0}", "            self." + m + (jcount - icount).ToString() + "sVM().initData();"));
+                    seen.Add(m);
+                    fileContent.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM = new " + m + "sPageViewModel();"));
+                    fileContent.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM.initModel(self.transition, self.processing);"));
+                    fileContent.Add(string.Format("{0}", "            self." + m + seen.Count(u => u == m).ToString() + "sVM(" + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM);"));
+                    fileContent.Add(string.Format("{0}", "            self." + m + seen.Count(u => u == m).ToString() + "sVM().initData();"));
                     fileContent.Add(string.Format("{0}", "  "));
                 }
                 else

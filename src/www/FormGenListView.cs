@@ -14,21 +14,17 @@ namespace APITestApp
         public List<String> GenAllListView(List<String> detailmodels, string mastermodel, GenCodeInfo task)
         {
             List<String> results = new List<String>();
-            int mainmodelcount = 0;
+            var seen = new List<string>();
             int count = 0;
 
             foreach (var detailmodel in detailmodels)
             {
                 var ld = ListDetailModel.Find(u => u.ClassName == detailmodel);
                 count = detailmodels.Count(u => u == detailmodel);
-                if (mainmodelcount == 0)
-                {
-                    mainmodelcount = count;
-                }
                 if (count > 1)
                 {
-                    mainmodelcount--;
-                    var countjs = count - mainmodelcount;
+                    seen.Add(detailmodel);
+                    var countjs = seen.Count(u => u == detailmodel);
                     List<PropertyGenInfo> listP = genApp.ListProperty.Where(u => u.ClassName == detailmodel).ToList();
                     results.Add($"{"                    <div class=\"row\">"}");
                     results.Add($"{"                        <div class=\"col-md-12\" data-bind=\"with:$root."+ detailmodel + countjs.ToString()+"sVM\">"}");
@@ -58,7 +54,7 @@ namespace APITestApp
             results.Add($"{""}");
             results.Add($"{"    <div class=\"modal fade \" id=\"popupSearch" + popupmodels + "\" tabindex=\"-1\" role=\"dialog\" aria-labelledby=\"myModalLabel\"  aria-hidden=\"true\">"}");
             results.Add($"{"        <div class=\"modal-dialog  modal-lg\">"}");
-            results.Add($"{"            <div class=\"modal-content\" data-bind=\"with:$root." + popupmodels + "sVM\">"}");
+            results.Add($"{"            <div class=\"modal-content\" data-bind=\"with:$root." + CommonService.ConvertToVariable(popupmodels) + "sVM\">"}");
             results.Add($"{"                <div class=\"modal-header\" style=\"padding: 10px 10px;\">"}");
             results.Add($"{"                    <button type=\"button\" class=\"close\" data-dismiss=\"modal\" aria-label=\"Close\">"}");
             results.Add($"{"                        <span"}");
@@ -71,7 +67,7 @@ namespace APITestApp
             results.Add($"{"                        </div>"}");
             results.Add($"{"                        <div class=\"col-md-4\">"}");
             results.Add($"{"                            <div class=\"input-group pull-right\">"}");
-            results.Add($"{"                                <input type=\"text\" class=\"form-control\" placeholder=\""+ resourcepath + popupmodels + "_Placeholder_Search\" data-bind=\"value:$root.MembersVM().GetSearchParam('SearchCode').Value\" />"}");
+            results.Add($"{"                                <input type=\"text\" class=\"form-control\" placeholder=\""+ resourcepath + popupmodels + "_Placeholder_Search\" data-bind=\"value:$root." + CommonService.ConvertToVariable(popupmodels) + "sVM().GetSearchParam('SearchCode').Value\" />"}");
             results.Add($"{"                                <div class=\"input-group-addon\" style=\"cursor: pointer;\" data-bind=\"click:search" + popupmodels + "s\"><i class=\"glyphicon glyphicon-search\"></i>"+ resourcepath + popupmodels + "_Button_Search</div>"}");
             results.Add($"{"                            </div>"}");
             results.Add($"{"                        </div>"}");
@@ -94,7 +90,7 @@ namespace APITestApp
             }
             results.Add($"{"                                </tr>"}");
             results.Add($"{"                            </thead>"}");
-            results.Add($"{"                            <tbody data-bind=\"foreach:ArrMember\">"}");
+            results.Add($"{"                            <tbody data-bind=\"foreach:Arr" + popupmodels + "\">"}");
             results.Add($"{"                                <tr data-bind=\"css:{'normalrow':(($index()%2)==0),'alternativerow':($index()%2!=0)}\">"}");
             results.Add($"{"                                    <td class=\"col-md-1\">"}");
             results.Add($"{"                                        <button class=\"btn btn-default\" data-bind=\"click:$root.select" + popupmodels + "\" title=\"Select\"><i class=\"glyphicon glyphicon-plus\"></i></button>"}");
@@ -204,13 +200,13 @@ namespace APITestApp
                     results.Add($"{"        </div>"}");
                     results.Add($"{"        <div class=\"pull-right\" data-bind=\"visible: $root.processing().Completed() == 100\">"}");
                     results.Add($"{"            <!-- ko if: IsEdit() == false -->"}");
-                    results.Add($"{"            <a class=\"btn btn-default\" data-bind=\"visible: click: $root.startEdit"+ mastermodel + " \"><i class=\"glyphicon glyphicon-pencil\"></i>&nbsp;Edit</a>"}");
+                    results.Add($"{"            <a class=\"btn btn-default\" data-bind=\"click: $root.startEdit"+ mastermodel + " \"><i class=\"glyphicon glyphicon-pencil\"></i>&nbsp;Edit</a>"}");
                     results.Add($"{"            <!-- /ko -->"}");
                     results.Add($"{"            <!-- ko if: IsEdit() == true -->"}");
                     results.Add($"{"            <a class=\"btn btn-default\" data-bind=\"click: $root.startSave"+mastermodel+"\"><i class=\"glyphicon glyphicon-ok\"></i>&nbsp;Save</a>&nbsp; "}");
                     results.Add($"{"            <a class=\"btn btn-default\" data-bind=\"click: $root.cancel"+ mastermodel + "\"><i class=\"glyphicon glyphicon-refresh\"></i>&nbsp;Cancel</a>"}");
                     results.Add($"{"            <!-- /ko -->"}");
-                    results.Add($"{"            &nbsp;<a class=\"btn btn-default\" data-bind=\"visible: AllowDelelet,click: $root.cancel" + mastermodel + "\"><i class=\"glyphicon glyphicon-remove\"></i>&nbsp;Delete</a>"}");
+                    results.Add($"{"            &nbsp;<a class=\"btn btn-default\" data-bind=\"visible: AllowRemove,click: $root.delete" + mastermodel + "\"><i class=\"glyphicon glyphicon-remove\"></i>&nbsp;Delete</a>"}");
                     results.Add($"{"            &nbsp;<a class=\"btn btn-default\" href=\"@Url.Action(\"Index\", \"" + mastermodel + "\")\">Back</a>"}");
                     results.Add($"{"        </div>"}");
                     results.Add($"{"    </div>"}");
@@ -299,10 +295,10 @@ namespace APITestApp
                 int count = listProperty.Count(u => u.Group == groupNext);
                 int j = 0;
 
-                foreach (PropertyGenInfo prop in listP)
+                foreach (PropertyGenInfo prop in listProperty)
                 {
                     j++;
-                    if (groupNext == max && j == 1)
+                    if (j == 1)
                     {
                         results.Add($"{"        <div class=\"row\"> "}");
                         results.Add($"{"            <div class=\"col-md-12\"> "}");
@@ -313,6 +309,13 @@ namespace APITestApp
                     {
                         results.Add($"{"            </div> "}");
                         results.Add($"{"        </div> "}");
+                        int page = listProperty.IndexOf(prop);
+                        if (page < listProperty.Count - 1)
+                        {
+                            j = 0;
+                            groupNext = listProperty[page + 1].Group;
+                            count = listProperty.Count(u => u.Group == groupNext);
+                        }
                     }
                 }
             }

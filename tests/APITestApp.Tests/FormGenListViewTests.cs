@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using APITestApp.Business;
 using Xunit;
@@ -16,6 +17,7 @@ namespace APITestApp.Tests
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Order" });
             form.ListDetailModel.Add(new ClassGenInfo { ClassName = "OrderDetail" });
             form.ListDetailModel.Add(new ClassGenInfo());
+            form.ListDetailModel.Add(new ClassGenInfo { ClassName = "Empty" });
             TestHelper.Get<ComboBox>(form, "cmbViewType").Text = "ListViews";
             return form;
         }
@@ -35,10 +37,13 @@ namespace APITestApp.Tests
 
                 string views = Path.Combine(MvcFolder(folder), "Views", "Orders");
                 string view = File.ReadAllText(Path.Combine(views, "ListOrders.cshtml"));
-                Assert.Contains("<partial name=\"_ListOrders_JScript\"", view);
+                Assert.Contains("<partial name=\"_ListOrders_JScript\" />", view);
                 Assert.Contains("data-bind=\"text:CustomerName\"", view);
                 Assert.Contains("data-bind=\"text:ProductName\"", view);
-                Assert.Contains("self.OrderDetailsVM = ko.observable(null);", File.ReadAllText(Path.Combine(views, "_ListOrders_JScript.cshtml")));
+                string script = File.ReadAllText(Path.Combine(views, "_ListOrders_JScript.cshtml"));
+                Assert.Contains("self.OrderDetailsVM = ko.observable(null);", script);
+                Assert.Contains("<script src=\"~/Viewmodel/Order/_OrderJScript.js\"", script);
+                Assert.DoesNotContain("Empty", script);
                 Assert.Contains("Order_Label_CustomerName", File.ReadAllText(Path.Combine(MvcFolder(folder), "Resource", "Orders", "ListOrders.resx")));
                 string controller = Path.Combine(MvcFolder(folder), "Controllers", MySettings.MVCProjectName, "OrdersController.cs");
                 Assert.Contains("public ActionResult ListOrders()", File.ReadAllText(controller));
@@ -46,12 +51,64 @@ namespace APITestApp.Tests
                 TestHelper.Get<TextBox>(form, "txtAction").Text = "EditOrders";
                 TestHelper.Get<ComboBox>(form, "cmbViewType").Text = "ListEdits";
                 TestHelper.Get<GenApp>(form, "genApp").GenCodeListViewToDo = null;
+                TestHelper.Get<GenApp>(form, "genApp").ListProperty.Single(p => p.PropertyName == "ProductName").ClassMap = "Customer";
                 Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
 
-                Assert.Contains("data-bind=\"value:ProductName\"", File.ReadAllText(Path.Combine(views, "EditOrders.cshtml")));
+                string editView = File.ReadAllText(Path.Combine(views, "EditOrders.cshtml"));
+                Assert.Contains("data-bind=\"value:ProductName\"", editView);
+                Assert.Contains("<partial name=\"_EditOrders_JScript\" />", editView);
+                Assert.Contains("data-bind=\"with:$root.orderDetailsVM\"", editView);
+                string editScript = File.ReadAllText(Path.Combine(views, "_EditOrders_JScript.cshtml"));
+                Assert.Contains("<script src=\"~/Viewmodel/OrderDetail/_OrderDetailJScript.js\"", editScript);
+                Assert.Contains("self.orderDetailsVM().startAddOrderDetail(item);", editScript);
+                Assert.Contains("self.orderDetailsVM().removeOrderDetail(item);", editScript);
+                Assert.Contains("ko.utils.arrayFirst(self.orderDetailsVM().arrOrderDetail()", editScript);
+                Assert.Contains("self.customersVM(customersVM);", editScript);
+                Assert.Contains("if (item.quantity()!==0&&(item.quantity() === \"\" || item.quantity() == null)) {", editScript);
                 string controllerCode = File.ReadAllText(controller);
                 Assert.Contains("public ActionResult ListOrders()", controllerCode);
                 Assert.Contains("public ActionResult EditOrders()", controllerCode);
+            }
+        }
+
+        [Fact]
+        public void InterleavedRepeatedDetailModelsAreNumberedPerModelInViewAndScript()
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenFromMainForm(folder))
+            {
+                form.ListDetailModel.Insert(2, new ClassGenInfo { ClassName = "Order" });
+                form.ListDetailModel.Insert(3, new ClassGenInfo { ClassName = "OrderDetail" });
+
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                string views = Path.Combine(MvcFolder(folder), "Views", "Orders");
+                string view = File.ReadAllText(Path.Combine(views, "ListOrders.cshtml"));
+                string script = File.ReadAllText(Path.Combine(views, "_ListOrders_JScript.cshtml"));
+                foreach (var name in new[] { "Order1", "Order2", "OrderDetail1", "OrderDetail2" })
+                {
+                    Assert.Contains("with:$root." + name + "sVM\"", view);
+                    Assert.Contains("self." + name + "sVM = ko.observable(null);", script);
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("material", "TableView")]
+        [InlineData("inspinia", "ListSlickMultiCarousel")]
+        public void ThemedDisplayTypesCloseEveryTagTheyOpen(string theme, string displayType)
+        {
+            string folder = TestHelper.NewFolder();
+            using (var form = OpenFromMainForm(folder))
+            {
+                TestHelper.Get<TextBox>(form, "txtTheme").Text = theme;
+                TestHelper.Get<ComboBox>(form, "cmbLayoutColumn").Text = "OneColumn";
+                foreach (var detail in form.ListDetailModel) detail.DisplayType = displayType;
+
+                Assert.True((bool)TestHelper.Call(form, "ExecuteGenCode"));
+
+                string view = File.ReadAllText(Path.Combine(MvcFolder(folder), "Views", "Orders", "ListOrders.cshtml"));
+                Assert.Equal(Regex.Matches(view, "<div[ >]").Count, Regex.Matches(view, "</div>").Count);
             }
         }
 

@@ -14,7 +14,7 @@ namespace APITestApp
         {
             var masteridproperty = ListProperty.FirstOrDefault(u => u.ClassName == mastermodel && u.IsPrimaryKey);
 
-            var count = 0;
+            var seen = new List<string>();
             var i = 0;
             var result = new List<string>();
             #region "Common"
@@ -22,8 +22,8 @@ namespace APITestApp
             result.Add($"{"<partial name=\"_FormatJScript\" />"}");
             result.Add($"{"<partial name=\"_ValidateJScript\" />"}");
             result.Add($"{"<partial name=\"_APIJScript\" />"}");
-            result.Add($"{"<script src=\"~/Viewmodel/" + mastermodel + "/_" + mastermodel + "JScript.js\" />"}");
-            result.Add($"{"<script src=\"~/Viewmodel/" + mastermodel + "/_" + mastermodel + "ViewModelJScript.js\" />"}");
+            result.Add($"{"<script src=\"~/Viewmodel/" + mastermodel + "/_" + mastermodel + "JScript.js\" type=\"text/javascript\"></script>"}");
+            result.Add($"{"<script src=\"~/Viewmodel/" + mastermodel + "/_" + mastermodel + "ViewModelJScript.js\" type=\"text/javascript\"></script>"}");
             #region enum detail
 
             foreach (var detailmodel in detailmodels.Distinct())
@@ -90,21 +90,17 @@ namespace APITestApp
             result.Add($"{"        self.transition = ko.observable(new ModelTransition());"}");
             result.Add($"{"        self." + mastermodel.ConvertToVariable() + "VM = ko.observable(null);"}");
             #region detail model
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = detailmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"        self." + item.ConvertToVariable() + round.ToString() + "sVM = ko.observable(null);"}");
 
                         var lstProDetail = genApp.ListProperty.Where(u => u.ClassName == item && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
@@ -129,21 +125,17 @@ namespace APITestApp
             }
             #endregion
             #region lookup and lookuppopup model
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookupmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"        self." + item.ConvertToVariable() + round.ToString() + "sVM = ko.observable(null);"}");
                     }
                     else
@@ -153,21 +145,17 @@ namespace APITestApp
                 }
             }
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookuppopupmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookuppopupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"        self." + item.ConvertToVariable() + round.ToString() + "sVM = ko.observable(null);"}");
                     }
                     else
@@ -178,19 +166,16 @@ namespace APITestApp
             }
             #endregion
             #region lookuppopup details select
+            seen = new List<string>();
             foreach (var item in lookuppopupdetailselectmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookuppopupdetailselectmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"        self." + item.ConvertToVariable() + round.ToString() + "sVM = ko.observable(null);"}");
                     }
                     else
@@ -207,21 +192,17 @@ namespace APITestApp
             result.Add($"{"            self." + mastermodel.ConvertToVariable() + "VM(" + mastermodel.ConvertToVariable() + "VM);"}");
             result.Add($"{" "}");
             #region detail
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = detailmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"            var " + item.ConvertToVariable() + round.ToString() + "sVM = new " + item + "sViewModel();"}");
                         result.Add($"{"            " + item.ConvertToVariable() + round.ToString() + "sVM.initModel(self.transition, self.processing);"}");
                         result.Add($"{"            self." + item.ConvertToVariable() + round.ToString() + "sVM(" + item.ConvertToVariable() + round.ToString() + "sVM);"}");
@@ -273,21 +254,17 @@ namespace APITestApp
             #endregion
             #region lookup
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookupmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"            var " + item.ConvertToVariable() + round.ToString() + "sVM = new " + item + "sViewModel();"}");
                         result.Add($"{"            " + item.ConvertToVariable() + round.ToString() +
                                    "sVM.initModel(self.transition, self.processing);"}");
@@ -309,21 +286,17 @@ namespace APITestApp
             #endregion
             #region lookuppopup
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookuppopupmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookuppopupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"            var " + item.ConvertToVariable() + round.ToString() + "sVM = new " + item + "sPageViewModel();"}");
                         result.Add($"{"            " + item.ConvertToVariable() +
                                    round.ToString() + "sVM.initModel(self.transition, self.processing);"}");
@@ -345,21 +318,17 @@ namespace APITestApp
             #endregion
             #region lookuppopup details select
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookuppopupdetailselectmodels)
             {
                 if (!item.Contains("Empty"))
                 {
                     i = lookuppopupdetailselectmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         result.Add($"{"            var " + item.ConvertToVariable() + round.ToString() + "sVM = new " + item + "sPageViewModel();"}");
                         result.Add($"{"            " + item.ConvertToVariable() +
                                    round.ToString() + "sVM.initModel(self.transition, self.processing);"}");
@@ -382,22 +351,18 @@ namespace APITestApp
             #region init, load data
             result.Add($"{"            //init and load data for view model"}");
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookupmodels)
             {
                 if (item != "Empty")
                 {
                     i = lookupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     string vitem;
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
                         vitem = item + round.ToString();
                     }
                     else
@@ -413,20 +378,16 @@ namespace APITestApp
             result.Add($"{"                if (self." + mastermodel.ConvertToVariable() + "VM()." + (masteridproperty != null ? masteridproperty.PropertyName.ConvertToVariable() : mastermodel.ConvertToVariable() + "ID") + "()>0){"}");
             #region detail
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
@@ -460,26 +421,23 @@ namespace APITestApp
             result.Add($"{"            self." + mastermodel.ConvertToVariable() + "VM().startEdit" + mastermodel + "(self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "());"}");
             #region detail
 
+            seen = new List<string>();
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
                 {
                     vitem = item;
                 }
-                result.Add($"{"            ko.utils.arrayForEach(self." + vitem.ConvertToVariable() + "sVM().arr" + vitem + "(), function(" + vitem.ConvertToVariable() + "){"}");
-                result.Add($"{"                self." + vitem.ConvertToVariable() + "sVM().startEdit" + vitem + "(" + vitem.ConvertToVariable() + ");"}");
+                result.Add($"{"            ko.utils.arrayForEach(self." + vitem.ConvertToVariable() + "sVM().arr" + item + "(), function(" + vitem.ConvertToVariable() + "){"}");
+                result.Add($"{"                self." + vitem.ConvertToVariable() + "sVM().startEdit" + item + "(" + vitem.ConvertToVariable() + ");"}");
                 result.Add($"{"            });"}");
             }
             #endregion
@@ -490,18 +448,15 @@ namespace APITestApp
             result.Add($"{"            if(self.validateViewModel()){"}");
             result.Add($"{"                self." + mastermodel.ConvertToVariable() + "VM().setFFSave(function(){"}");
             #region detail
+            seen = new List<string>();
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
@@ -525,48 +480,40 @@ namespace APITestApp
             result.Add($"{"            self." + mastermodel.ConvertToVariable() + "VM().cancelEdit" + mastermodel + "(self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "());"}");
             #region detail
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
                 {
                     vitem = item;
                 }
-                result.Add($"{"            ko.utils.arrayForEach(self." + vitem.ConvertToVariable() + "sVM().arr" + vitem + "(), function(" + vitem.ConvertToVariable() + "){"}");
-                result.Add($"{"                self." + vitem.ConvertToVariable() + "sVM().cancelEdit" + vitem + "(" + vitem.ConvertToVariable() + ");"}");
+                result.Add($"{"            ko.utils.arrayForEach(self." + vitem.ConvertToVariable() + "sVM().arr" + item + "(), function(" + vitem.ConvertToVariable() + "){"}");
+                result.Add($"{"                self." + vitem.ConvertToVariable() + "sVM().cancelEdit" + item + "(" + vitem.ConvertToVariable() + ");"}");
                 result.Add($"{"            });"}");
             }
             #endregion
             result.Add($"{"        };"}");
             #endregion
             #region add, remove detail
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
@@ -589,20 +536,16 @@ namespace APITestApp
             result.Add($"{"            var isEditing = false;"}");
             #region detail
 
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in detailmodels)
             {
                 i = detailmodels.Count(u => u == item);
-                if (count == 0)
-                {
-                    count = i;
-                }
                 string vitem;
                 if (i > 1)
                 {
-                    count--;
-                    var round = i - count;
+                    seen.Add(item);
+                    var round = seen.Count(u => u == item);
                     vitem = item + round.ToString();
                 }
                 else
@@ -746,27 +689,23 @@ namespace APITestApp
             if (chkExportPDF.Checked)
             {
                 result.Add($"{"        self.exportPDFReport = function () {"}");
-                result.Add($"{"            window.location.href = \"@Url.Action(\"" + mastermodel + "PDF\", \"" + txtController.Text + "\")\" + \"/\" + self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "()." + mastermodel.ConvertToVariable() + "ID();"}");
+                result.Add($"{"            window.location.href = \"@Url.Action(\"" + mastermodel + "PDF\", \"" + txtController.Text + "\")\" + \"/\" + self." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "()." + (masteridproperty != null ? masteridproperty.PropertyName.ConvertToVariable() : mastermodel.ConvertToVariable() + "ID") + "();"}");
                 result.Add($"{"        };"}");
             }
             #endregion
             #region search
-            count = 0;
+            seen = new List<string>();
             i = 0;
             foreach (var item in lookuppopupmodels)
             {
                 if (item != "Empty")
                 {
                     i = lookuppopupmodels.Count(u => u == item);
-                    if (count == 0)
-                    {
-                        count = i;
-                    }
                     if (i > 1)
                     {
-                        count--;
-                        var round = i - count;
-                        var proDetail = genApp.ListProperty.FirstOrDefault(u => u.ClassName == mastermodel && u.ClassMap == item);
+                        seen.Add(item);
+                        var round = seen.Count(u => u == item);
+                        var proDetail = genApp.ListProperty.Where(u => u.ClassName == mastermodel && u.ClassMap == item).ElementAtOrDefault(round - 1);
                         if (proDetail != null)
                         {
                             result.Add($"{"         self.startSearchPopup" + proDetail.ClassMap + round.ToString() + " = function () {"}");

@@ -11,7 +11,8 @@ namespace APITestApp
     {
         private List<string> GenMasterDetailsEditJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
-            int cvalue = 0, count = 0;
+            int count = 0;
+            var seen = new List<string>();
 
             List<string> listScript = new List<string>();
 
@@ -21,29 +22,29 @@ namespace APITestApp
 
             foreach (var detailmodel in detailmodels.Distinct())
             {
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + detailmodel + "/_" + detailmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + detailmodel + "/_" + detailmodel + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + detailmodel + "/_" + detailmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + detailmodel + "/_" + detailmodel + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
 
                 var listLookupfield = genApp.ListProperty.Where(u => u.ClassName == detailmodel && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                 foreach (var lookupfield in listLookupfield)
                 {
-                    listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookupfield.ClassMap + "/_" + lookupfield.ClassMap + "JScript.js\" type=\"text/javascript\" ></script>"));
-                    listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookupfield.ClassMap + "/_" + lookupfield.ClassMap + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
+                    listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookupfield.ClassMap + "/_" + lookupfield.ClassMap + "JScript.js\" type=\"text/javascript\" ></script>"));
+                    listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookupfield.ClassMap + "/_" + lookupfield.ClassMap + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
                 }
             }
 
 
             foreach (var lookupmodel in lookupmodels.Distinct())
             {
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookupmodel + "/_" + lookupmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookupmodel + "/_" + lookupmodel + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookupmodel + "/_" + lookupmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookupmodel + "/_" + lookupmodel + "ViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
             }
 
 
             foreach (var lookuppopupmodel in lookuppopupmodels.Distinct())
             {
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookuppopupmodel + "/_" + lookuppopupmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
-                listScript.Add(string.Format("{0}", "<script src=\"~/ Viewmodel/" + lookuppopupmodel + "/_" + lookuppopupmodel + "PageViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookuppopupmodel + "/_" + lookuppopupmodel + "JScript.js\" type=\"text/javascript\" ></script>"));
+                listScript.Add(string.Format("{0}", "<script src=\"~/Viewmodel/" + lookuppopupmodel + "/_" + lookuppopupmodel + "PageViewModelsJScript.js\" type=\"text/javascript\" ></script>"));
             }
 
             listScript.Add(string.Format("{0}", "<script type=\"text/javascript\">"));
@@ -56,20 +57,15 @@ namespace APITestApp
 
 
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var detailmodel in detailmodels)
             {
                 count = detailmodels.Count(u => u == detailmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(detailmodel);
+                    int valueset = seen.Count(u => u == detailmodel);
 
                     listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM = ko.observable(null);"));
                     var listLookupfield = genApp.ListProperty.Where(u => u.ClassName == detailmodel && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
@@ -89,20 +85,15 @@ namespace APITestApp
                 }
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var lookupmodel in lookupmodels)
             {
                 count = lookupmodels.Count(u => u == lookupmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(lookupmodel);
+                    int valueset = seen.Count(u => u == lookupmodel);
 
                     listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM = ko.observable(null);"));
                 }
@@ -112,20 +103,15 @@ namespace APITestApp
                 }
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var lookuppopupmodel in lookuppopupmodels)
             {
                 count = lookuppopupmodels.Count(u => u == lookuppopupmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(lookuppopupmodel);
+                    int valueset = seen.Count(u => u == lookuppopupmodel);
 
                     listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM = ko.observable(null);"));
                 }
@@ -138,20 +124,15 @@ namespace APITestApp
             listScript.Add(string.Format("{0}", "        self.initData = function () {"));
 
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var detailmodel in detailmodels)
             {
                 count = detailmodels.Count(u => u == detailmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(detailmodel);
+                    int valueset = seen.Count(u => u == detailmodel);
 
                     listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM = new " + detailmodel + "sViewModel();"));
                     listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
@@ -179,27 +160,22 @@ namespace APITestApp
                     {
                         listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM = new " + lookupfield.ClassMap + "sViewModel();"));
                         listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM.initModel(self.transition, self.processing);"));
-                        listScript.Add(string.Format("{0}", "            self." + lookupfield.ClassMap + "sVM(" + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM);"));
-                        listScript.Add(string.Format("{0}", "            self." + lookupfield.ClassMap + "sVM().initData();"));
+                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM(" + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM);"));
+                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + "sVM().initData();"));
                         listScript.Add(string.Format("{0}", "  "));
                     }
                 }
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var lookupmodel in lookupmodels)
             {
                 count = lookupmodels.Count(u => u == lookupmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(lookupmodel);
+                    int valueset = seen.Count(u => u == lookupmodel);
 
                     listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM = new " + lookupmodel + "sViewModel();"));
                     listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
@@ -215,20 +191,15 @@ namespace APITestApp
                 }
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var lookuppopupmodel in lookuppopupmodels)
             {
                 count = lookuppopupmodels.Count(u => u == lookuppopupmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(lookuppopupmodel);
+                    int valueset = seen.Count(u => u == lookuppopupmodel);
 
                     listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM = new " + lookuppopupmodel + "sPageViewModel();"));
                     listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
@@ -246,22 +217,17 @@ namespace APITestApp
 
             listScript.Add(string.Format("{0}", "            //init and load data for view model"));
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             string fieldvalue;
 
             foreach (var lookupmodel in lookupmodels)
             {
                 count = lookupmodels.Count(u => u == lookupmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(lookupmodel);
+                    int valueset = seen.Count(u => u == lookupmodel);
 
                     fieldvalue = lookupmodel + valueset;
 
@@ -274,20 +240,15 @@ namespace APITestApp
                 listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().initData();"));
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var detailmodel in detailmodels)
             {
                 count = detailmodels.Count(u => u == detailmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(detailmodel);
+                    int valueset = seen.Count(u => u == detailmodel);
 
                     fieldvalue = detailmodel + valueset;
                 }
@@ -301,20 +262,15 @@ namespace APITestApp
 
             listScript.Add(string.Format("{0}", "        };"));
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var detailmodel in detailmodels)
             {
                 count = detailmodels.Count(u => u == detailmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(detailmodel);
+                    int valueset = seen.Count(u => u == detailmodel);
 
                     fieldvalue = detailmodel + valueset;
                 }
@@ -325,36 +281,32 @@ namespace APITestApp
 
 
                 listScript.Add(string.Format("{0}", "        self.startAdd" + fieldvalue + " = function (item) {"));
-                listScript.Add(string.Format("{0}", "            self." + fieldvalue + "sVM().startAdd" + detailmodel + "(item);"));
+                listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().startAdd" + detailmodel + "(item);"));
                 listScript.Add(string.Format("{0}", "        };"));
                 listScript.Add(string.Format("{0}", "        self.startEdit" + fieldvalue + " = function (item) {"));
-                listScript.Add(string.Format("{0}", "            self." + fieldvalue + "sVM().startEdit" + detailmodel + "(item);"));
+                listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().startEdit" + detailmodel + "(item);"));
                 listScript.Add(string.Format("{0}", "        };"));
                 listScript.Add(string.Format("{0}", "        self.finishEdit" + fieldvalue + " = function (item) {"));
-                listScript.Add(string.Format("{0}", "            self." + fieldvalue + "sVM().finishEdit" + detailmodel + "(item);"));
+                listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().finishEdit" + detailmodel + "(item);"));
                 listScript.Add(string.Format("{0}", "        };"));
                 listScript.Add(string.Format("{0}", "        self.remove" + fieldvalue + " = function (item) {"));
-                listScript.Add(string.Format("{0}", "            self." + fieldvalue + "sVM().setFFDelete(function(){"));
+                listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().setFFDelete(function(){"));
                 listScript.Add(string.Format("{0}", "            });"));
-                listScript.Add(string.Format("{0}", "            self." + fieldvalue + "sVM().remove" + detailmodel + "(item);"));
+                listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().remove" + detailmodel + "(item);"));
                 listScript.Add(string.Format("{0}", "        };"));
             }
 
             listScript.Add(string.Format("{0}", "        self.checkEditing" + task.ModelName + " = function () {"));
             listScript.Add(string.Format("{0}", "            var isediting = false;"));
 
+            seen = new List<string>();
             foreach (var detailmodel in detailmodels)
             {
                 count = detailmodels.Count(u => u == detailmodel);
-                if (cvalue == 0)
-                {
-                    cvalue = count;
-                }
-
                 if (count > 1)
                 {
-                    cvalue--;
-                    int valueset = count - cvalue;
+                    seen.Add(detailmodel);
+                    int valueset = seen.Count(u => u == detailmodel);
 
                     fieldvalue = detailmodel + valueset;
                 }
@@ -363,7 +315,7 @@ namespace APITestApp
                     fieldvalue = detailmodel;
                 }
 
-                listScript.Add(string.Format("{0}", "            var " + fieldvalue.ToLower() + " = ko.utils.arrayFirst(self." + fieldvalue + "sVM().arr" + detailmodel + "(), function (" + fieldvalue.ToLower() + "1) {"));
+                listScript.Add(string.Format("{0}", "            var " + fieldvalue.ToLower() + " = ko.utils.arrayFirst(self." + CommonService.ConvertToVariable(fieldvalue) + "sVM().arr" + detailmodel + "(), function (" + fieldvalue.ToLower() + "1) {"));
                 listScript.Add(string.Format("{0}", "               return " + fieldvalue.ToLower() + "1.IsEdit() == true;"));
                 listScript.Add(string.Format("{0}", "            });"));
                 listScript.Add(string.Format("{0}", "            if (" + fieldvalue.ToLower() + " != null) {"));
@@ -417,24 +369,19 @@ namespace APITestApp
                 }
             }
 
-            cvalue = 0;
+            seen = new List<string>();
             count = 0;
             foreach (var lookuppopupmodel in lookuppopupmodels)
             {
                 if (lookuppopupmodel != "Empty")
                 {
                     count = lookuppopupmodels.Count(u => u == lookuppopupmodel);
-                    if (cvalue == 0)
-                    {
-                        cvalue = count;
-                    }
-
                     if (count > 1)
                     {
-                        cvalue--;
-                        int valueset = count - cvalue;
+                        seen.Add(lookuppopupmodel);
+                        int valueset = seen.Count(u => u == lookuppopupmodel);
 
-                        var property = genApp.ListProperty.FirstOrDefault(u => u.ClassName == mastermodel && u.ClassMap == lookuppopupmodel);
+                        var property = genApp.ListProperty.Where(u => u.ClassName == mastermodel && u.ClassMap == lookuppopupmodel).ElementAtOrDefault(valueset - 1);
                         if (property != null)
                         {
                             listScript.Add(string.Format("{0}", "       self.searchPopup" + property.ClassMap + valueset + " = function () {"));

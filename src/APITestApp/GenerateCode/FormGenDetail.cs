@@ -11,7 +11,7 @@ namespace APITestApp
     {
         private List<string> GenMasterDetailsViewJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
-            int ik = 0;
+            var seen = new List<string>();
             int il = 0;
             List<string> listString = new List<string>();
             listString.Add(string.Format("{0}", "<partial name=\"_CommonJScript\" />"));
@@ -31,19 +31,15 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "        self.processing = ko.observable(new ModelProcessing());"));
             listString.Add(string.Format("{0}", "        self.transition = ko.observable(new ModelTransition());"));
             listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(mastermodel) + "VM = ko.observable(null);"));
-            ik = 0;
+            seen = new List<string>();
             il = 0;
             foreach (string model in detailmodels)
             {
                 il = detailmodels.Count(u => u == model);
-                if (ik == 0)
-                {
-                    ik = il;
-                }
                 if (il > 1)
                 {
-                    ik--;
-                    int count = il - ik;
+                    seen.Add(model);
+                    int count = seen.Count(u => u == model);
                     listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(model) + count.ToString() + "sVM = ko.observable(null);"));
                     List<PropertyGenInfo> propclasses = genApp.ListProperty.Where(u => u.ClassName == model && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (PropertyGenInfo propclass in propclasses)
@@ -66,22 +62,18 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(mastermodel) + "VM.initModel(self.transition, self.processing);"));
             listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(mastermodel) + "VM(" + CommonService.ConvertToVariable(mastermodel) + "VM);"));
             listString.Add(string.Format("{0}", " "));
-            ik = 0;
+            seen = new List<string>();
             il = 0;
             foreach (string model in detailmodels)
             {
                 il = detailmodels.Count(u => u == model);
-                if (ik == 0)
-                {
-                    ik = il;
-                }
                 if (il > 1)
                 {
-                    ik--;
-                    int count = il - ik;
+                    seen.Add(model);
+                    int count = seen.Count(u => u == model);
                     listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(model) + count.ToString() + "sVM = new " + model + "sViewModel();"));
                     listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(model) + count.ToString() + "sVM.initModel(self.transition, self.processing);"));
-                    listString.Add(string.Format("{0}", "            self." + model + count.ToString() + "sVM(" + CommonService.ConvertToVariable(model) + count.ToString() + "sVM);"));
+                    listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(model) + count.ToString() + "sVM(" + CommonService.ConvertToVariable(model) + count.ToString() + "sVM);"));
                     listString.Add(string.Format("{0}", "  "));
                     List<PropertyGenInfo> propclasses = genApp.ListProperty.Where(u => u.ClassName == model && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (PropertyGenInfo propclass in propclasses)
@@ -95,7 +87,7 @@ namespace APITestApp
                 }
                 else
                 {
-                    listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(model) + "sVM = new " + CommonService.ConvertToVariable(model) + "sViewModel();"));
+                    listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(model) + "sVM = new " + model + "sViewModel();"));
                     listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(model) + "sVM.initModel(self.transition, self.processing);"));
                     listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(model) + "sVM(" + CommonService.ConvertToVariable(model) + "sVM);"));
                     listString.Add(string.Format("{0}", "  "));
@@ -103,8 +95,8 @@ namespace APITestApp
                     foreach (PropertyGenInfo propclass in propclasses)
                     {
                         listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM = new " + propclass.ClassMap + "sViewModel();"));
-                        listString.Add(string.Format("{0}", "            " + propclass.ClassMap.ToLower() + "sVM.initModel(self.transition, self.processing);"));
-                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM(" + propclass.ClassMap.ToLower() + "sVM);"));
+                        listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM.initModel(self.transition, self.processing);"));
+                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM(" + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM);"));
                         listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + "sVM().initData();"));
                         listString.Add(string.Format("{0}", "  "));
                     }
@@ -112,27 +104,23 @@ namespace APITestApp
             }
             listString.Add(string.Format("{0}", "            //init and load data for view model"));
             listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(mastermodel) + "VM().setFFInit(function(){"));
-            ik = 0;
+            seen = new List<string>();
             il = 0;
             foreach (string model in detailmodels)
             {
                 il = detailmodels.Count(u => u == model);
-                if (ik == 0)
-                {
-                    ik = il;
-                }
                 string model1 = "";
                 if (il > 1)
                 {
-                    ik--;
-                    int count = il - ik;
+                    seen.Add(model);
+                    int count = seen.Count(u => u == model);
                     model1 = model + count.ToString();
                 }
                 else
                 {
                     model1 = model;
                 }
-                listString.Add(string.Format("{0}", "                self." + CommonService.ConvertToVariable(model1) + "sVM().setSearchParam(\"" + mastermodel + "ID\",+self." + mastermodel + "VM()." + CommonService.ConvertToVariable(mastermodel) + "ID());"));
+                listString.Add(string.Format("{0}", "                self." + CommonService.ConvertToVariable(model1) + "sVM().setSearchParam(\"" + mastermodel + "ID\",+self." + CommonService.ConvertToVariable(mastermodel) + "VM()." + CommonService.ConvertToVariable(mastermodel) + "ID());"));
                 listString.Add(string.Format("{0}", "                self." + CommonService.ConvertToVariable(model1) + "sVM().initData();"));
             }
             listString.Add(string.Format("{0}", "            });"));
@@ -144,18 +132,15 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "        };"));
             listString.Add(string.Format("{0}", "        self.startEdit" + mastermodel + " = function () {"));
             listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(mastermodel) + "VM().startEdit" + mastermodel + "(self." + CommonService.ConvertToVariable(mastermodel) + "VM()." + CommonService.ConvertToVariable(mastermodel) + "());"));
+            seen = new List<string>();
             foreach (string model in detailmodels)
             {
                 il = detailmodels.Count(u => u == model);
-                if (ik == 0)
-                {
-                    ik = il;
-                }
                 string model1 = "";
                 if (il > 1)
                 {
-                    ik--;
-                    int count = il - ik;
+                    seen.Add(model);
+                    int count = seen.Count(u => u == model);
                     model1 = model + count.ToString();
                 }
                 else

@@ -79,13 +79,13 @@ namespace APITestApp
                     arr.Add(string.Format("{0}", "        </div>"));
                     arr.Add(string.Format("{0}", "        <div class=\"pull-right\" data-bind=\"visible: $root.processing().completed() == 100\">"));
                     arr.Add(string.Format("{0}", "            <!-- ko if: isEdit() == false -->"));
-                    arr.Add(string.Format("{0}", "            <a class=\"btn btn-default\" data-bind=\"visible: click: $root.startEdit" + mastermodel + " \"><i class=\"glyphicon glyphicon-pencil\"></i>&nbsp;Edit</a>"));
+                    arr.Add(string.Format("{0}", "            <a class=\"btn btn-default\" data-bind=\"click: $root.startEdit" + mastermodel + " \"><i class=\"glyphicon glyphicon-pencil\"></i>&nbsp;Edit</a>"));
                     arr.Add(string.Format("{0}", "            <!-- /ko -->"));
                     arr.Add(string.Format("{0}", "            <!-- ko if: isEdit() == true -->"));
                     arr.Add(string.Format("{0}", "            <a class=\"btn btn-default\" data-bind=\"click: $root.startSave" + mastermodel + "\"><i class=\"glyphicon glyphicon-ok\"></i>&nbsp;Save</a>&nbsp; "));
                     arr.Add(string.Format("{0}", "            <a class=\"btn btn-default\" data-bind=\"click: $root.cancel" + mastermodel + "\"><i class=\"glyphicon glyphicon-refresh\"></i>&nbsp;Cancel</a>"));
                     arr.Add(string.Format("{0}", "            <!-- /ko -->"));
-                    arr.Add(string.Format("{0}", "            &nbsp;<a class=\"btn btn-default\" data-bind=\"visible: allowDelele,click: $root.cancel" + mastermodel + "\"><i class=\"glyphicon glyphicon-remove\"></i>&nbsp;Delete</a>"));
+                    arr.Add(string.Format("{0}", "            &nbsp;<a class=\"btn btn-default\" data-bind=\"visible: allowRemove,click: $root.delete" + mastermodel + "\"><i class=\"glyphicon glyphicon-remove\"></i>&nbsp;Delete</a>"));
                     if (chkExportPDF.Checked)
                     {
                         arr.Add(string.Format("{0}", "                 &nbsp;<button class=\"btn btn-default\" data-bind=\"visible:" + CommonService.ConvertToVariable(mastermodel) + "ID()>0 ,click:$root.exportPDFReport\" title=\"@" + genInf.ProjectName + ".Resource." + txtController.Text.Trim() + "." + txtAction.Text.Trim() + "." + mastermodel + "_Button_ExportPDF_Tooltip\">@" + genInf.ProjectName + ".Resource." + txtController.Text.Trim() + "." + txtAction.Text.Trim() + "." + mastermodel + "_Button_ExportPDF</button>"));

@@ -16,11 +16,13 @@ namespace APITestApp
             string theme = txtTheme.Text.ToLower();
             string resource = string.Empty;
             string layout = txtLayout.Text;
-            int cc = 0;
+            var seen = new List<string>();
             int orderCount = 0;
             switch (theme)
             {
                 case "homer":
+                    list.Add(string.Format("{0}", "@using Microsoft.AspNetCore.Mvc.Localization"));
+                    list.Add(string.Format("{0}", "@inject IViewLocalizer Localizer"));
                     list.Add(string.Format("{0}", "@{"));
                     list.Add(string.Format("{0}", "    Layout = \"~/Views/Shared/_" + layout + ".cshtml\";"));
                     list.Add(string.Format("{0}", "}"));
@@ -55,7 +57,7 @@ namespace APITestApp
                     list.Add(string.Format("{0}", "                <div class=\"panel-body\">"));
                     list.Add(string.Format("{0}", "                    <div class=\"row\">"));
                     list.Add(string.Format("{0}", "                        <div class=\"col-md-12\">"));
-                    list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + mastermodel + "VM().processing().GetProcessing('" + mastermodel + "')()\">"));
+                    list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + mastermodel.ConvertToVariable() + "VM().processing().GetProcessing('" + mastermodel + "')()\">"));
                     list.Add(string.Format("{0}", "                                <div class=\"col-md-6 col-md-offset-6\" style=\"position: absolute\">"));
                     list.Add(string.Format("{0}", "                                    <img src=\"~/Images/kloading.gif\" alt=\"Loading ...\" />"));
                     list.Add(string.Format("{0}", "                                </div>"));
@@ -66,33 +68,29 @@ namespace APITestApp
                     list.AddRange(GenControlBar(viewtype, controlbar, title, mainmodel, mastermodel, task));
                     //master
                     list.Add(string.Format("{0}", "                    <div class=\"row\">"));
-                    list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + mastermodel + "VM()." + mastermodel + "\">"));
-                    list.Add(string.Format("{0}", "<!-- ko if: IsEdit() == false -->"));
+                    list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + mastermodel.ConvertToVariable() + "VM()." + mastermodel.ConvertToVariable() + "\">"));
+                    list.Add(string.Format("{0}", "<!-- ko if: isEdit() == false -->"));
                     list.AddRange(GenHTMLViewControls(listP, task));
                     list.Add(string.Format("{0}", "<!-- /ko -->"));
-                    list.Add(string.Format("{0}", "<!-- ko if: IsEdit() == true -->"));
+                    list.Add(string.Format("{0}", "<!-- ko if: isEdit() == true -->"));
                     list.AddRange(GenHTMLEditControls(listP, task));
                     list.Add(string.Format("{0}", "<!-- /ko -->"));
                     list.Add(string.Format("{0}", "                        </div>"));
                     list.Add(string.Format("{0}", "                    </div>"));
 
-                    cc = 0;
+                    seen = new List<string>();
                     orderCount = 0;
                     foreach (string d in detailmodels)
                     {
                         orderCount = detailmodels.Count(u => u == d);
-                        if (cc == 0)
-                        {
-                            cc = orderCount;
-                        }
                         if (orderCount > 1)
                         {
-                            cc--;
-                            int order = orderCount - cc;
+                            seen.Add(d);
+                            int order = seen.Count(u => u == d);
                             List<PropertyGenInfo> listProperty = genApp.ListProperty.Where(u => u.ClassName == d).ToList();
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
                             list.Add(string.Format("{0}", "                        <div class=\"col-md-12\">"));
-                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d + "sVM().processing().GetProcessing('" + d + "s')()\">"));
+                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d.ConvertToVariable() + "sVM().processing().GetProcessing('" + d + "s')()\">"));
                             list.Add(string.Format("{0}", "                                <div class=\"col-md-6 col-md-offset-6\" style=\"position: absolute\">"));
                             list.Add(string.Format("{0}", "                                    <img src=\"~/Images/kloading.gif\" alt=\"Loading ...\" />"));
                             list.Add(string.Format("{0}", "                                </div>"));
@@ -100,7 +98,7 @@ namespace APITestApp
                             list.Add(string.Format("{0}", "                        </div>"));
                             list.Add(string.Format("{0}", "                    </div>"));
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
-                            list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + d + order.ToString() + "sVM\">"));
+                            list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + d.ConvertToVariable() + order.ToString() + "sVM\">"));
                             list.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, d, listProperty, task, order.ToString()));
                             list.Add(string.Format("{0}", "                        </div>"));
                             list.Add(string.Format("{0}", "                    </div>"));
@@ -110,7 +108,7 @@ namespace APITestApp
                             List<PropertyGenInfo> listProperty = genApp.ListProperty.Where(u => u.ClassName == d).ToList();
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
                             list.Add(string.Format("{0}", "                        <div class=\"col-md-12\">"));
-                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d + "sVM().processing().GetProcessing('" + d + "s')()\">"));
+                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d.ConvertToVariable() + "sVM().processing().GetProcessing('" + d + "s')()\">"));
                             list.Add(string.Format("{0}", "                                <div class=\"col-md-6 col-md-offset-6\" style=\"position: absolute\">"));
                             list.Add(string.Format("{0}", "                                    <img src=\"~/Images/kloading.gif\" alt=\"Loading ...\" />"));
                             list.Add(string.Format("{0}", "                                </div>"));
@@ -118,7 +116,7 @@ namespace APITestApp
                             list.Add(string.Format("{0}", "                        </div>"));
                             list.Add(string.Format("{0}", "                    </div>"));
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
-                            list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + d + "sVM\">"));
+                            list.Add(string.Format("{0}", "                        <div class=\"col-md-12\" data-bind=\"with:$root." + d.ConvertToVariable() + "sVM\">"));
                             list.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, d, listProperty, task, ""));
                             list.Add(string.Format("{0}", "                        </div>"));
                             list.Add(string.Format("{0}", "                    </div>"));
@@ -146,7 +144,7 @@ namespace APITestApp
                     list.Add(string.Format("{0}", "    @Html.Partial(\"_" + task.ModelName + "_JScript\")"));
                     list.Add(string.Format("{0}", "    <script type=\"text/javascript\">"));
                     list.Add(string.Format("{0}", "        var mv = new " + task.ModelName + "ViewModel();"));
-                    list.Add(string.Format("{0}", "        mv.InitData();"));
+                    list.Add(string.Format("{0}", "        mv.initData();"));
                     list.Add(string.Format("{0}", "        ko.applyBindings(mv);"));
                     list.Add(string.Format("{0}", "    </script>"));
                     list.Add(string.Format("{0}", "}"));
@@ -206,19 +204,15 @@ namespace APITestApp
                     list.Add(string.Format("{0}", "                        </div>"));
                     list.Add(string.Format("{0}", "                    </div>"));
 
-                    cc = 0;
+                    seen = new List<string>();
                     orderCount = 0;
                     foreach (string d in detailmodels)
                     {
                         orderCount = detailmodels.Count(u => u == d);
-                        if (cc == 0)
-                        {
-                            cc = orderCount;
-                        }
                         if (orderCount > 1)
                         {
-                            cc--;
-                            int order = orderCount - cc;
+                            seen.Add(d);
+                            int order = seen.Count(u => u == d);
                             List<PropertyGenInfo> listProperty = genApp.ListProperty.Where(u => u.ClassName == d).ToList();
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
                             list.Add(string.Format("{0}", "                        <div class=\"col-md-12\">"));

@@ -125,9 +125,6 @@ namespace APITestApp
             list.Add(string.Format("{0}", "  <data name=\"" + mastermodel + "_Button_Tooltip_Remove\" xml:space=\"preserve\">"));
             list.Add(string.Format("{0}", "    <value>remove</value>"));
             list.Add(string.Format("{0}", "  </data>"));
-            list.Add(string.Format("{0}", "  <data name=\"" + mastermodel + "_Button_Tooltip_Remove\" xml:space=\"preserve\">"));
-            list.Add(string.Format("{0}", "    <value>remove</value>"));
-            list.Add(string.Format("{0}", "  </data>"));
 
             listP = genApp.ListProperty.Where(p => p.ClassName == mastermodel && !exceptString.Contains(p.PropertyName)).ToList();
 
@@ -250,7 +247,7 @@ namespace APITestApp
 
             foreach (var popupmodel in lookuppopupmodels.Distinct())
             {
-                listP = genApp.ListProperty.Where(p => p.ClassName == popupmodel && !exceptString.Contains(p.PropertyName)).ToList();
+                listP = genApp.ListProperty.Where(p => p.ClassName == popupmodel && !exceptString.Contains(p.PropertyName) && !detailmodels.Contains(popupmodel) && !lookupmodels.Contains(popupmodel)).ToList();
 
                 foreach (var prop in listP)
                 {
@@ -285,9 +282,9 @@ namespace APITestApp
 
 
 
-            foreach (var popupmodel in lookuppopupdetailselectmodels.Distinct())
+            foreach (var popupmodel in lookuppopupdetailselectmodels.Distinct().Except(lookuppopupmodels))
             {
-                listP = genApp.ListProperty.Where(p => p.ClassName == popupmodel && !exceptString.Contains(p.PropertyName)).ToList();
+                listP = genApp.ListProperty.Where(p => p.ClassName == popupmodel && !exceptString.Contains(p.PropertyName) && !detailmodels.Contains(popupmodel) && !lookupmodels.Contains(popupmodel)).ToList();
 
                 foreach (var prop in listP)
                 {

@@ -29,7 +29,7 @@ namespace APITestApp
 
                 case "NumberRequired":
                     result.Add($@"{@"                case """ + CommonService.ConvertToVariable(p.PropertyName) + @""":"}");
-                    result.Add($@"{@"                    if (item." + CommonService.ConvertToVariable(p.PropertyName) + @"()!=0&&(item." + CommonService.ConvertToVariable(p.PropertyName) + @"() == """" || item." + CommonService.ConvertToVariable(p.PropertyName) + @"() == null)) {"}");
+                    result.Add($@"{@"                    if (item." + CommonService.ConvertToVariable(p.PropertyName) + @"()!==0&&(item." + CommonService.ConvertToVariable(p.PropertyName) + @"() === """" || item." + CommonService.ConvertToVariable(p.PropertyName) + @"() == null)) {"}");
                     result.Add($@"{@"                        item.valManager().set(fieldname, false, ""*"");"}");
                     result.Add($@"{@"                    } else {"}");
                     result.Add($@"{@"                        if (isNaN(item." + CommonService.ConvertToVariable(p.PropertyName) + @"()))"}");
@@ -147,24 +147,19 @@ namespace APITestApp
             result.Add($@"{@"                </div>"}");
             result.Add($@"{@"                <div class=""panel-body"">"}");
 
-            int myCount1 = 0;
+            var seen = new List<string>();
             int mycount2 = 0;
             foreach (string p in detailmodels)
             {
                 mycount2 = detailmodels.Count(u => u == p);
-                if (myCount1 == 0)
-                {
-                    myCount1 = mycount2;
-                }
-
                 if (mycount2 > 1)
                 {
-                    myCount1--;
-                    var i = mycount2 - myCount1;
+                    seen.Add(p);
+                    var i = seen.Count(u => u == p);
                     var data2 = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
 
                     result.Add($@"{@"                    <div class=""row"">"}");
-                    result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + p + i.ToString() + @"sVM"">"}");
+                    result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + CommonService.ConvertToVariable(p) + i.ToString() + @"sVM"">"}");
                     result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, data2, task, i.ToString()));
                     result.Add($@"{@"                        </div>"}");
                     result.Add($@"{@"                    </div>"}");
@@ -174,7 +169,7 @@ namespace APITestApp
                     var data2 = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
 
                     result.Add($@"{@"                    <div class=""row"">"}");
-                    result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + p + @"sVM"">"}");
+                    result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + CommonService.ConvertToVariable(p) + @"sVM"">"}");
                     result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, data2, task, ""));
                     result.Add($@"{@"                        </div>"}");
                     result.Add($@"{@"                    </div>"}");
@@ -196,7 +191,7 @@ namespace APITestApp
 
             result.Add($@"{@"}"}");
             result.Add($@"{@"@section scripts{"}");
-            result.Add($@"{@"    <partial name=""_" + task.ModelName + @"_JScript"")"}");
+            result.Add($@"{@"    <partial name=""_" + task.ModelName + @"_JScript"" />"}");
             result.Add($@"{@"    <script type=""text/javascript"">"}");
             result.Add($@"{@"        var mv = new " + task.ModelName + @"ViewModel();"}");
             result.Add($@"{@"        mv.initData();"}");

@@ -230,7 +230,7 @@ namespace APITestApp
             ////Button and POPUP
             foreach (string lookupModel in lookuppopupmodels.Distinct())
             {
-                lookupList = genApp.ListProperty.Where(p => p.ClassName == lookupModel && !exceptString.Contains(p.PropertyName)).ToList();
+                lookupList = genApp.ListProperty.Where(p => p.ClassName == lookupModel && !exceptString.Contains(p.PropertyName) && !detailmodels.Contains(lookupModel) && !lookupmodels.Contains(lookupModel)).ToList();
                 foreach (PropertyGenInfo lookupItem in lookupList)
                 {
                     resource.Add(string.Format("  <data name=\"" + lookupItem.ClassName + "_Label_{0}\" xml:space=\"preserve\">", lookupItem.PropertyName));
@@ -243,9 +243,12 @@ namespace APITestApp
                 resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_Text_ItemName\" xml:space=\"preserve\">"));
                 resource.Add(string.Format("{0}", "    <value>" + ConvertToDisplay(lookupModel) + "</value>"));
                 resource.Add(string.Format("{0}", "  </data>"));
-                resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_Text_Page\" xml:space=\"preserve\">"));
-                resource.Add(string.Format("{0}", "    <value>Page</value>"));
-                resource.Add(string.Format("{0}", "  </data>"));
+                if (!detailmodels.Contains(lookupModel))
+                {
+                    resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_Text_Page\" xml:space=\"preserve\">"));
+                    resource.Add(string.Format("{0}", "    <value>Page</value>"));
+                    resource.Add(string.Format("{0}", "  </data>"));
+                }
                 resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_Text_TotalItems\" xml:space=\"preserve\">"));
                 resource.Add(string.Format("{0}", "    <value>Total</value>"));
                 resource.Add(string.Format("{0}", "  </data>"));
