@@ -347,7 +347,7 @@ namespace APITestApp
 
         private List<string> GenMasterDetailsViewJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
-            var seen = new List<string>();
+            List<string> seen;
             int jcount = 0;
             List<string> fileContent = new List<string>();
             fileContent.Add(string.Format("{0}", "<partial name=\"_CommonJScript\" />"));
@@ -373,11 +373,12 @@ namespace APITestApp
                 if (jcount > 1)
                 {
                     seen.Add(m);
-                    fileContent.Add(string.Format("{0}", "        self." + m + seen.Count(u => u == m).ToString() + "sVM = ko.observable(null);"));
+                    int round = seen.Count(u => u == m);
+                    fileContent.Add(string.Format("{0}", "        self." + m + round.ToString() + "sVM = ko.observable(null);"));
                     List<PropertyGenInfo> listLookupProperty = genApp.ListProperty.Where(u => u.ClassName == m && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (var p in listLookupProperty)
                     {
-                        fileContent.Add(string.Format("{0}", "        self." + p.ClassMap + seen.Count(u => u == m).ToString() + "sVM = ko.observable(null);"));
+                        fileContent.Add(string.Format("{0}", "        self." + p.ClassMap + round.ToString() + "sVM = ko.observable(null);"));
                     }
                 }
                 else
@@ -400,10 +401,11 @@ namespace APITestApp
                 if (jcount > 1)
                 {
                     seen.Add(m);
-                    fileContent.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM = new " + m + "sPageViewModel();"));
-                    fileContent.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM.initModel(self.transition, self.processing);"));
-                    fileContent.Add(string.Format("{0}", "            self." + m + seen.Count(u => u == m).ToString() + "sVM(" + CommonService.ConvertToVariable(m) + seen.Count(u => u == m).ToString() + "sVM);"));
-                    fileContent.Add(string.Format("{0}", "            self." + m + seen.Count(u => u == m).ToString() + "sVM().initData();"));
+                    int round = seen.Count(u => u == m);
+                    fileContent.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(m) + round.ToString() + "sVM = new " + m + "sPageViewModel();"));
+                    fileContent.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(m) + round.ToString() + "sVM.initModel(self.transition, self.processing);"));
+                    fileContent.Add(string.Format("{0}", "            self." + m + round.ToString() + "sVM(" + CommonService.ConvertToVariable(m) + round.ToString() + "sVM);"));
+                    fileContent.Add(string.Format("{0}", "            self." + m + round.ToString() + "sVM().initData();"));
                     fileContent.Add(string.Format("{0}", "  "));
                 }
                 else

@@ -291,7 +291,6 @@ namespace APITestApp
             if (listProperty.Count > 0)
             {
                 int groupNext = listProperty[0].Group;
-                int max = listProperty[0].Group;
                 int count = listProperty.Count(u => u.Group == groupNext);
                 int j = 0;
 

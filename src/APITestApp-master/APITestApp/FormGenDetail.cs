@@ -14,7 +14,7 @@ namespace APITestApp
         {
             var masteridproperty = ListProperty.FirstOrDefault(u => u.ClassName == mastermodel && u.IsPrimaryKey);
 
-            var seen = new List<string>();
+            List<string> seen;
             var i = 0;
             var result = new List<string>();
             #region "Common"

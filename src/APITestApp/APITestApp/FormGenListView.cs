@@ -12,7 +12,7 @@ namespace APITestApp
         private List<string> GenMasterDetailsEditJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
             int count = 0;
-            var seen = new List<string>();
+            List<string> seen;
 
             List<string> listScript = new List<string>();
 

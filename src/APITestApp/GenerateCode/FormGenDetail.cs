@@ -11,7 +11,7 @@ namespace APITestApp
     {
         private List<string> GenMasterDetailsViewJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
-            var seen = new List<string>();
+            List<string> seen;
             int il = 0;
             List<string> listString = new List<string>();
             listString.Add(string.Format("{0}", "<partial name=\"_CommonJScript\" />"));

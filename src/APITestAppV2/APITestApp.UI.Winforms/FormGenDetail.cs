@@ -16,7 +16,7 @@ namespace APITestApp
             string theme = txtTheme.Text.ToLower();
             string resource = string.Empty;
             string layout = txtLayout.Text;
-            var seen = new List<string>();
+            List<string> seen;
             int orderCount = 0;
             switch (theme)
             {
