@@ -32,10 +32,10 @@ namespace APITestApp
             this.label5 = new System.Windows.Forms.Label();
             this.txtClassName = new System.Windows.Forms.TextBox();
             this.gvProperty = new System.Windows.Forms.DataGridView();
-            this.colIsRun = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colIsGen = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colLabelName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colAssemblyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colControlType1 = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colPropertyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colControlType = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.colValidateType = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.colSystemType = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colClassMap = new System.Windows.Forms.DataGridViewComboBoxColumn();
@@ -77,10 +77,10 @@ namespace APITestApp
             | System.Windows.Forms.AnchorStyles.Right)));
             this.gvProperty.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gvProperty.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.colIsRun,
+            this.colIsGen,
             this.colLabelName,
-            this.colAssemblyName,
-            this.colControlType1,
+            this.colPropertyName,
+            this.colControlType,
             this.colValidateType,
             this.colSystemType,
             this.colClassMap,
@@ -94,12 +94,12 @@ namespace APITestApp
             this.gvProperty.Size = new System.Drawing.Size(817, 401);
             this.gvProperty.TabIndex = 11;
             // 
-            // colIsRun
+            // colIsGen
             // 
-            this.colIsRun.DataPropertyName = "IsGen";
-            this.colIsRun.HeaderText = "IsGen";
-            this.colIsRun.Name = "colIsRun";
-            this.colIsRun.Width = 50;
+            this.colIsGen.DataPropertyName = "IsGen";
+            this.colIsGen.HeaderText = "IsGen";
+            this.colIsGen.Name = "colIsGen";
+            this.colIsGen.Width = 50;
             // 
             // colLabelName
             // 
@@ -107,18 +107,18 @@ namespace APITestApp
             this.colLabelName.HeaderText = "Label";
             this.colLabelName.Name = "colLabelName";
             // 
-            // colAssemblyName
+            // colPropertyName
             // 
-            this.colAssemblyName.DataPropertyName = "PropertyName";
-            this.colAssemblyName.HeaderText = "ProperytName";
-            this.colAssemblyName.Name = "colAssemblyName";
-            this.colAssemblyName.Width = 150;
+            this.colPropertyName.DataPropertyName = "PropertyName";
+            this.colPropertyName.HeaderText = "ProperytName";
+            this.colPropertyName.Name = "colPropertyName";
+            this.colPropertyName.Width = 150;
             // 
-            // colControlType1
+            // colControlType
             // 
-            this.colControlType1.DataPropertyName = "ControlType";
-            this.colControlType1.HeaderText = "Control Type";
-            this.colControlType1.Items.AddRange(new object[] {
+            this.colControlType.DataPropertyName = "ControlType";
+            this.colControlType.HeaderText = "Control Type";
+            this.colControlType.Items.AddRange(new object[] {
             "TextBox",
             "NumberFormatBox",
             "CheckBox",
@@ -133,7 +133,7 @@ namespace APITestApp
             "UploadImage",
             "DateTimePicker",
             "PopupSelect"});
-            this.colControlType1.Name = "colControlType1";
+            this.colControlType.Name = "colControlType";
             // 
             // colValidateType
             // 
@@ -183,7 +183,7 @@ namespace APITestApp
             this.Text = "Form Gen Detail";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGenDetailModelConfig_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormGenDetailModelConfig_FormClosed);
-            this.Load += new System.EventHandler(this.FormGenDetail_Load);
+            this.Load += new System.EventHandler(this.FormGenDetailModelConfig_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gvProperty)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -195,10 +195,10 @@ namespace APITestApp
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox txtClassName;
         private System.Windows.Forms.DataGridView gvProperty;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn colIsRun;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colIsGen;
         private System.Windows.Forms.DataGridViewTextBoxColumn colLabelName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colAssemblyName;
-        private System.Windows.Forms.DataGridViewComboBoxColumn colControlType1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPropertyName;
+        private System.Windows.Forms.DataGridViewComboBoxColumn colControlType;
         private System.Windows.Forms.DataGridViewComboBoxColumn colValidateType;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSystemType;
         private System.Windows.Forms.DataGridViewComboBoxColumn colClassMap;

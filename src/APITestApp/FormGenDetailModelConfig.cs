@@ -35,7 +35,7 @@ namespace APITestApp
             InitializeComponent();
         }
 
-        private void FormGenDetail_Load(object sender, EventArgs e)
+        private void FormGenDetailModelConfig_Load(object sender, EventArgs e)
         {
             IsLoading = true;
 

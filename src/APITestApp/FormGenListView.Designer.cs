@@ -18,7 +18,7 @@ namespace APITestApp
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.txtMainModel = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnGen = new System.Windows.Forms.Button();
             this.label5 = new System.Windows.Forms.Label();
             this.txtProjectFolder = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
@@ -106,16 +106,16 @@ namespace APITestApp
             this.txtMainModel.Size = new System.Drawing.Size(179, 22);
             this.txtMainModel.TabIndex = 2;
             // 
-            // button1
+            // btnGen
             // 
-            this.button1.Location = new System.Drawing.Point(584, 15);
-            this.button1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(105, 65);
-            this.button1.TabIndex = 8;
-            this.button1.Text = "Gen";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnGen.Location = new System.Drawing.Point(584, 15);
+            this.btnGen.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.btnGen.Name = "btnGen";
+            this.btnGen.Size = new System.Drawing.Size(105, 65);
+            this.btnGen.TabIndex = 8;
+            this.btnGen.Text = "Gen";
+            this.btnGen.UseVisualStyleBackColor = true;
+            this.btnGen.Click += new System.EventHandler(this.btnGen_Click);
             // 
             // label5
             // 
@@ -433,7 +433,7 @@ namespace APITestApp
             this.Controls.Add(this.label7);
             this.Controls.Add(this.rtxFileContent);
             this.Controls.Add(this.btnGenConfig);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnGen);
             this.Controls.Add(this.txtMainModel);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.txtMVCFolder);
@@ -447,8 +447,8 @@ namespace APITestApp
             this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.Name = "FormGenListView";
             this.Text = "Form Gen List View";
-            this.Load += new System.EventHandler(this.FormGenDetail_Load);
-            this.Shown += new System.EventHandler(this.FormGenDetail_Shown);
+            this.Load += new System.EventHandler(this.FormGenListView_Load);
+            this.Shown += new System.EventHandler(this.FormGenListView_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.gvDetail)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

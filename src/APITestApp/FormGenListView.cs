@@ -18,7 +18,7 @@ namespace APITestApp
         private Label label2;
         private Label label3;
         private TextBox txtMainModel;
-        private Button button1;
+        private Button btnGen;
         private Label label5;
         private TextBox txtProjectFolder;
         private Label label6;
@@ -90,7 +90,7 @@ namespace APITestApp
             InitializeComponent();
         }
 
-        private void FormGenDetail_Load(object sender, EventArgs e)
+        private void FormGenListView_Load(object sender, EventArgs e)
         {
             IsLoading = true;
             ListProperty = new List<PropertyGenInfo>();
@@ -109,7 +109,7 @@ namespace APITestApp
             IsLoading = false;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnGen_Click(object sender, EventArgs e)
         {
             if (ExecuteGenCode())
             {
@@ -217,7 +217,7 @@ namespace APITestApp
             formConfig.ShowDialog();
         }
 
-        private void FormGenDetail_Shown(object sender, EventArgs e)
+        private void FormGenListView_Shown(object sender, EventArgs e)
         {
             cmbViewType.Text = "ListViews";
             cmbControlBar.Text = "EditBarTitle";

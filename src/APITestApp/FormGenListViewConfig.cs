@@ -15,7 +15,7 @@ namespace APITestApp
             genConfig = _genConfig;
         }
 
-        private void FormGenDetailConfig_Load(object sender, EventArgs e)
+        private void FormGenListViewConfig_Load(object sender, EventArgs e)
         {
             gridGenConfig.DataSource = genConfig.ListGenInfo;
         }
@@ -55,7 +55,7 @@ namespace APITestApp
             this.Controls.Add(this.gridGenConfig);
             this.Name = "FormGenDetailConfig";
             this.Text = "Form Gen Config";
-            this.Load += new System.EventHandler(this.FormGenDetailConfig_Load);
+            this.Load += new System.EventHandler(this.FormGenListViewConfig_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gridGenConfig)).EndInit();
             this.ResumeLayout(false);
         }

@@ -17,7 +17,7 @@ namespace APITestApp
 
         private void InitializeComponent()
         {
-            this.btnRunTest = new System.Windows.Forms.Button();
+            this.btnGenUI = new System.Windows.Forms.Button();
             this.chkAll = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
             this.txtAssembly = new System.Windows.Forms.TextBox();
@@ -29,11 +29,11 @@ namespace APITestApp
             this.txtProjectFolder = new System.Windows.Forms.TextBox();
             this.btnSelectProjectFolder = new System.Windows.Forms.Button();
             this.dataGridTest = new System.Windows.Forms.DataGridView();
-            this.colIsRun = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colIsGen = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.ColIsShow = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colClassName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colAssemblyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colPropertyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colDataTypeName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSystemType = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colIsNullable = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colValidateType = new System.Windows.Forms.DataGridViewComboBoxColumn();
@@ -53,16 +53,16 @@ namespace APITestApp
             ((System.ComponentModel.ISupportInitialize)(this.dataGridTest)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnRunTest
+            // btnGenUI
             // 
-            this.btnRunTest.Location = new System.Drawing.Point(573, 54);
-            this.btnRunTest.Margin = new System.Windows.Forms.Padding(4);
-            this.btnRunTest.Name = "btnRunTest";
-            this.btnRunTest.Size = new System.Drawing.Size(128, 28);
-            this.btnRunTest.TabIndex = 1;
-            this.btnRunTest.Text = "&Gen UI";
-            this.btnRunTest.UseVisualStyleBackColor = true;
-            this.btnRunTest.Click += new System.EventHandler(this.btnRunTest_Click);
+            this.btnGenUI.Location = new System.Drawing.Point(573, 54);
+            this.btnGenUI.Margin = new System.Windows.Forms.Padding(4);
+            this.btnGenUI.Name = "btnGenUI";
+            this.btnGenUI.Size = new System.Drawing.Size(128, 28);
+            this.btnGenUI.TabIndex = 1;
+            this.btnGenUI.Text = "&Gen UI";
+            this.btnGenUI.UseVisualStyleBackColor = true;
+            this.btnGenUI.Click += new System.EventHandler(this.btnGenUI_Click);
             // 
             // chkAll
             // 
@@ -175,11 +175,11 @@ namespace APITestApp
             | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridTest.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridTest.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.colIsRun,
+            this.colIsGen,
             this.ColIsShow,
             this.colClassName,
-            this.colAssemblyName,
-            this.colDescription,
+            this.colPropertyName,
+            this.colDataTypeName,
             this.colSystemType,
             this.colIsNullable,
             this.colValidateType,
@@ -198,13 +198,13 @@ namespace APITestApp
             this.dataGridTest.TabIndex = 37;
             this.dataGridTest.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridTest_CellContentClick);
             // 
-            // colIsRun
+            // colIsGen
             // 
-            this.colIsRun.DataPropertyName = "IsGen";
-            this.colIsRun.HeaderText = "IsGen";
-            this.colIsRun.MinimumWidth = 6;
-            this.colIsRun.Name = "colIsRun";
-            this.colIsRun.Width = 50;
+            this.colIsGen.DataPropertyName = "IsGen";
+            this.colIsGen.HeaderText = "IsGen";
+            this.colIsGen.MinimumWidth = 6;
+            this.colIsGen.Name = "colIsGen";
+            this.colIsGen.Width = 50;
             // 
             // ColIsShow
             // 
@@ -223,23 +223,23 @@ namespace APITestApp
             this.colClassName.ReadOnly = true;
             this.colClassName.Width = 120;
             // 
-            // colAssemblyName
+            // colPropertyName
             // 
-            this.colAssemblyName.DataPropertyName = "PropertyName";
-            this.colAssemblyName.HeaderText = "Property Name";
-            this.colAssemblyName.MinimumWidth = 6;
-            this.colAssemblyName.Name = "colAssemblyName";
-            this.colAssemblyName.ReadOnly = true;
-            this.colAssemblyName.Width = 150;
+            this.colPropertyName.DataPropertyName = "PropertyName";
+            this.colPropertyName.HeaderText = "Property Name";
+            this.colPropertyName.MinimumWidth = 6;
+            this.colPropertyName.Name = "colPropertyName";
+            this.colPropertyName.ReadOnly = true;
+            this.colPropertyName.Width = 150;
             // 
-            // colDescription
+            // colDataTypeName
             // 
-            this.colDescription.DataPropertyName = "DataTypeName";
-            this.colDescription.HeaderText = "DataType";
-            this.colDescription.MinimumWidth = 6;
-            this.colDescription.Name = "colDescription";
-            this.colDescription.ReadOnly = true;
-            this.colDescription.Width = 125;
+            this.colDataTypeName.DataPropertyName = "DataTypeName";
+            this.colDataTypeName.HeaderText = "DataType";
+            this.colDataTypeName.MinimumWidth = 6;
+            this.colDataTypeName.Name = "colDataTypeName";
+            this.colDataTypeName.ReadOnly = true;
+            this.colDataTypeName.Width = 125;
             // 
             // colSystemType
             // 
@@ -380,7 +380,7 @@ namespace APITestApp
             this.btnGenRepository.TabIndex = 48;
             this.btnGenRepository.Text = "Gen Repository";
             this.btnGenRepository.UseVisualStyleBackColor = true;
-            this.btnGenRepository.Click += new System.EventHandler(this.button1_Click_1);
+            this.btnGenRepository.Click += new System.EventHandler(this.btnGenRepository_Click);
             // 
             // btnGenListView
             // 
@@ -429,7 +429,7 @@ namespace APITestApp
             this.Controls.Add(this.label1);
             this.Controls.Add(this.chkAll);
             this.Controls.Add(this.btnReload);
-            this.Controls.Add(this.btnRunTest);
+            this.Controls.Add(this.btnGenUI);
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -444,7 +444,7 @@ namespace APITestApp
 
         #endregion
 
-        private System.Windows.Forms.Button btnRunTest;
+        private System.Windows.Forms.Button btnGenUI;
         private System.Windows.Forms.CheckBox chkAll;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txtAssembly;
@@ -456,11 +456,11 @@ namespace APITestApp
         private System.Windows.Forms.TextBox txtProjectFolder;
         private System.Windows.Forms.Button btnSelectProjectFolder;
         private System.Windows.Forms.DataGridView dataGridTest;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn colIsRun;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colIsGen;
         private System.Windows.Forms.DataGridViewCheckBoxColumn ColIsShow;
         private System.Windows.Forms.DataGridViewTextBoxColumn colClassName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colAssemblyName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colDescription;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPropertyName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colDataTypeName;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSystemType;
         private System.Windows.Forms.DataGridViewTextBoxColumn colIsNullable;
         private System.Windows.Forms.DataGridViewComboBoxColumn colValidateType;

@@ -335,7 +335,7 @@ namespace APITestApp
             return true;
         }
 
-        private void btnRunTest_Click(object sender, EventArgs e)
+        private void btnGenUI_Click(object sender, EventArgs e)
         {
             if (ExecuteGenUI())
             {
@@ -1626,7 +1626,7 @@ namespace APITestApp
             new FormGenDetail(genApp).Show();
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnGenRepository_Click(object sender, EventArgs e)
         {
             if (ExecuteGenCode())
             {
