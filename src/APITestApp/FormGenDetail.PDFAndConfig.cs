@@ -14,8 +14,6 @@ namespace APITestApp
         {
             List<string> lst = new List<string>();
             var theme = txtTheme.Text.ToLower();
-            string modelID = string.Empty;
-            string layout = this.txtLayout.Text;
 
             #region HTML VIEW CONTROLS
             switch (theme)
@@ -80,8 +78,7 @@ namespace APITestApp
             if (listPro.Count > 0)
             {
                 var group = listPro[0].Group;
-                var oldgroup = listPro[0].Group;
-                var coutgroup = listPro.Count(u => u.Group == group);
+                var countgroup = listPro.Count(u => u.Group == group);
                 var orderNumber = 0;
                 string modelID = String.Empty;
                 string colField = String.Empty;
@@ -91,15 +88,15 @@ namespace APITestApp
                 {
                     orderNumber = orderNumber + 1;
                     colField = @"@Localizer[""" + p.ClassName + "_Label_" + p.PropertyName + @"""]";
-                    CommonService.ConvertToPDFViewDetailHTMLControl(lst, p, genInf, modelID, genApp.ListClass, coutgroup, colField, theme, mastermodel);
-                    if (orderNumber == coutgroup)
+                    CommonService.ConvertToPDFViewDetailHTMLControl(lst, p, genInf, modelID, genApp.ListClass, countgroup, colField, theme, mastermodel);
+                    if (orderNumber == countgroup)
                     {
                         var i = listPro.IndexOf(p);
                         if (i < (listPro.Count - 1))
                         {
                             orderNumber = 0;
                             group = listPro[i + 1].Group;
-                            coutgroup = listPro.Count(u => u.Group == group);
+                            countgroup = listPro.Count(u => u.Group == group);
                         }
                     }
                 }
@@ -120,7 +117,6 @@ namespace APITestApp
             var p = listProperty.First(u => u.IsPrimaryKey == true);
             string[] exceptString = { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", p.PropertyName, mastermodel + "ID" };
             var properties = listProperty.Where(u => !exceptString.Contains(u.PropertyName) && u.IsGen);
-            var isPopupSelect = properties.Count(u => u.ControlType == "PopupSelect") > 0 ? true : false;
 
             lst.Add($@"<div id=""grid{detailmodel + order}"" class='contenttable'>");
 
@@ -270,12 +266,12 @@ namespace APITestApp
 
         private void btnLoadConfig_Click(object sender, EventArgs e)
         {
-            var OpenFileDialog = new OpenFileDialog();
-            OpenFileDialog.Multiselect = false;
-            DialogResult result = OpenFileDialog.ShowDialog();
+            var openFileDialog = new OpenFileDialog();
+            openFileDialog.Multiselect = false;
+            DialogResult result = openFileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
-                LoadConfig(OpenFileDialog.FileName);
+                LoadConfig(openFileDialog.FileName);
             }
         }
 
