@@ -24,11 +24,11 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    var countjs = seen.Count(u => u == detailmodel);
+                    var round = seen.Count(u => u == detailmodel);
                     List<PropertyGenInfo> listP = genApp.ListProperty.Where(u => u.ClassName == detailmodel).ToList();
                     results.Add($"{"                    <div class=\"row\">"}");
-                    results.Add($"{"                        <div class=\"col-md-12\" data-bind=\"with:$root."+ detailmodel + countjs.ToString()+"sVM\">"}");
-                    results.AddRange(GenMasterDetailViewDetailHtmlTable(mastermodel, detailmodel, listP, task, countjs.ToString(),ld));
+                    results.Add($"{"                        <div class=\"col-md-12\" data-bind=\"with:$root."+ detailmodel + round.ToString()+"sVM\">"}");
+                    results.AddRange(GenMasterDetailViewDetailHtmlTable(mastermodel, detailmodel, listP, task, round.ToString(),ld));
                     results.Add($"{"                        </div>"}");
                     results.Add($"{"                    </div>"}");
                 }
@@ -135,8 +135,8 @@ namespace APITestApp
         {
             string theme = txtTheme.Text;
             List<String> results = new List<String>();
-            PropertyGenInfo ID = listProperty.First(p => p.IsPrimaryKey == true);
-            var exceptString = new[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", ID.PropertyName, mastermodel + "ID" };
+            PropertyGenInfo primaryKey = listProperty.First(p => p.IsPrimaryKey == true);
+            var exceptString = new[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", primaryKey.PropertyName, mastermodel + "ID" };
             IEnumerable<PropertyGenInfo> listPropWithoutMaster = listProperty.Where(p => exceptString.Contains(p.PropertyName) == false && p.IsGen == true);
             results.Add(string.Format("<div id=\"grid{0}\" class='contenttable'>",detailmodel+ order));
             results.Add($"{"    <table width=\"100%\" class=\"table table-bordered table-hover\">"}");
@@ -250,7 +250,6 @@ namespace APITestApp
             if (listProperty.Count>0)
             {
                 int groupNext = listProperty[0].Group;
-                int max = listProperty[0].Group;
                 int count = listProperty.Count(u=>u.Group == groupNext);
                 int j = 0;
                 string width = "";
@@ -264,11 +263,11 @@ namespace APITestApp
                    
                     if (j == count)
                     {
-                        int page = listProperty.IndexOf(prop);
-                        if (page < listProperty.Count-1)
+                        int index = listProperty.IndexOf(prop);
+                        if (index < listProperty.Count-1)
                         {
                             j = 0;
-                            groupNext = listProperty[page + 1].Group;
+                            groupNext = listProperty[index + 1].Group;
                             count = listProperty.Count(u => u.Group == groupNext);
                         }
                     }
@@ -287,7 +286,7 @@ namespace APITestApp
             List<PropertyGenInfo> listProperty = listP.Where(u => u.IsGen).OrderBy(u=>u.Group).ToList();
 
             string width = "";
-            string placeholder = "homer";
+            string theme = "homer";
             if (listProperty.Count > 0)
             {
                 int groupNext = listProperty[0].Group;
@@ -303,16 +302,16 @@ namespace APITestApp
                         results.Add($"{"            <div class=\"col-md-12\"> "}");
                     }
                     string resourseLabel = "@" + genInf.ProjectName +".Resource." + txtController.Text.Trim() + "." + txtAction.Text.Trim() + "." + prop.ClassName + "_Label_" + prop.PropertyName;
-                    CommonService.ConvertToEditDetailHTMLControl(results, prop, genInf, width, genApp.ListClass, count, resourseLabel, placeholder);
+                    CommonService.ConvertToEditDetailHTMLControl(results, prop, genInf, width, genApp.ListClass, count, resourseLabel, theme);
                     if (j == count)
                     {
                         results.Add($"{"            </div> "}");
                         results.Add($"{"        </div> "}");
-                        int page = listProperty.IndexOf(prop);
-                        if (page < listProperty.Count - 1)
+                        int index = listProperty.IndexOf(prop);
+                        if (index < listProperty.Count - 1)
                         {
                             j = 0;
-                            groupNext = listProperty[page + 1].Group;
+                            groupNext = listProperty[index + 1].Group;
                             count = listProperty.Count(u => u.Group == groupNext);
                         }
                     }
@@ -325,9 +324,9 @@ namespace APITestApp
         private void GenHTMLViewTestFile(GenCodeInfo task)
         {        
             List<String> results;
-            string fineName = Path.Combine(task.Folder, task.FileName);
+            string fileName = Path.Combine(task.Folder, task.FileName);
             results = GenHTMLViewTest();
-            WriteToFile(fineName, results);
+            WriteToFile(fileName, results);
         }
         private List<String> GenHTMLViewTest()
 {
@@ -341,9 +340,9 @@ private void GenTestJScriptFile(GenCodeInfo task)
         Directory.CreateDirectory(task.Folder);
     }
     List<String> results;
-    string fineName = Path.Combine(task.Folder, task.FileName);
+    string fileName = Path.Combine(task.Folder, task.FileName);
     results = GenTestJScript();
-    WriteToFile(fineName, results);
+    WriteToFile(fileName, results);
 }
 private List<String> GenTestJScript()
 {

@@ -21,7 +21,7 @@ namespace APITestApp
 
             var PK = listProperty.First(p => p.IsPrimaryKey);
 
-            string[] exceptString = { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", PK.PropertyName, (mastermodel + "ID").ToString() };
+            string[] exceptString = { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", PK.PropertyName, mastermodel + "ID" };
 
             var fillterProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName) && p.IsGen == true);
 

@@ -148,29 +148,29 @@ namespace APITestApp
             result.Add($@"{@"                <div class=""panel-body"">"}");
 
             var seen = new List<string>();
-            int mycount2 = 0;
+            int count = 0;
             foreach (string p in detailmodels)
             {
-                mycount2 = detailmodels.Count(u => u == p);
-                if (mycount2 > 1)
+                count = detailmodels.Count(u => u == p);
+                if (count > 1)
                 {
                     seen.Add(p);
                     var i = seen.Count(u => u == p);
-                    var data2 = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
+                    var listDetailProperty = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
 
                     result.Add($@"{@"                    <div class=""row"">"}");
                     result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + CommonService.ConvertToVariable(p) + i.ToString() + @"sVM"">"}");
-                    result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, data2, task, i.ToString()));
+                    result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, listDetailProperty, task, i.ToString()));
                     result.Add($@"{@"                        </div>"}");
                     result.Add($@"{@"                    </div>"}");
                 }
                 else
                 {
-                    var data2 = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
+                    var listDetailProperty = genApp.ListProperty.Where(u => u.ClassName == p).ToList();
 
                     result.Add($@"{@"                    <div class=""row"">"}");
                     result.Add($@"{@"                        <div class=""col-md-12"" data-bind=""with:$root." + CommonService.ConvertToVariable(p) + @"sVM"">"}");
-                    result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, data2, task, ""));
+                    result.AddRange(GenMasterDetailEditDetailHtmlTable(mastermodel, p, listDetailProperty, task, ""));
                     result.Add($@"{@"                        </div>"}");
                     result.Add($@"{@"                    </div>"}");
                 }
@@ -182,11 +182,11 @@ namespace APITestApp
             result.Add($@"{@"</div>"}");
             result.Add($@"{@"@section popup{"}");
 
-            string title2prefix = "@" + genApp.MVCName + @".Resource." + txtController.Text.Trim() + @"." + txtAction.Text + @".";
+            string resourcepath = "@" + genApp.MVCName + @".Resource." + txtController.Text.Trim() + @"." + txtAction.Text + @".";
 
             foreach (var popup in lookuppopupmodels.Distinct())
             {
-                result.AddRange(GenPopupHTML(popup, title2prefix));
+                result.AddRange(GenPopupHTML(popup, resourcepath));
             }
 
             result.Add($@"{@"}"}");

@@ -20,7 +20,7 @@ namespace APITestApp
                 Directory.CreateDirectory(task.Folder);
             }
 
-            string code = string.Empty;
+            string masterModel = string.Empty;
 
             string sFilePath = Path.Combine(task.Folder, task.FileName);
             string viewType = cmbViewType.Text;
@@ -41,9 +41,9 @@ namespace APITestApp
                 popupmodel = ListProperty.Where(u => u.IsGen == true && u.ControlType == "PopupSelect").Select(u => u.ClassMap).ToList();
             }
 
-            List<string> Code = GenResource(task, code, detailmodel, dropdownmodel, popupmodel);
+            List<string> resource = GenResource(task, masterModel, detailmodel, dropdownmodel, popupmodel);
 
-            this.WriteToFile(sFilePath, Code);
+            this.WriteToFile(sFilePath, resource);
         }
 
         private List<string> GenResource(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
@@ -404,28 +404,28 @@ namespace APITestApp
 
         private void SaveConfig()
         {
-            string masterFolder = MySettings.ConfigFolder + txtMVCFolder.Text + "";
-            string masterFile = MySettings.ConfigFolder + txtMVCFolder.Text + "" + "/ListView_" + txtMainModel.Text + ".gconfig";
+            string masterFolder = MySettings.ConfigFolder + txtMVCFolder.Text;
+            string masterFile = MySettings.ConfigFolder + txtMVCFolder.Text + "/ListView_" + txtMainModel.Text + ".gconfig";
 
 
 
-            ListViewListConfig MasterConfig = new ListViewListConfig();
+            ListViewListConfig masterConfig = new ListViewListConfig();
 
-            MasterConfig.Action = txtAction.Text;
-            MasterConfig.Controller = txtController.Text;
-            MasterConfig.MainModel = txtMainModel.Text;
-            MasterConfig.ViewType = cmbViewType.Text;
-            MasterConfig.Title = this.txtTitle.Text;
-            MasterConfig.Layout = this.cmbLayoutColumn.Text;
+            masterConfig.Action = txtAction.Text;
+            masterConfig.Controller = txtController.Text;
+            masterConfig.MainModel = txtMainModel.Text;
+            masterConfig.ViewType = cmbViewType.Text;
+            masterConfig.Title = this.txtTitle.Text;
+            masterConfig.Layout = this.cmbLayoutColumn.Text;
 
             foreach (ClassGenInfo detailModel in ListDetailModel)
             {
                 detailModel.ListProperty = this.genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();
             }
-            MasterConfig.ListDetailModel = ChosenDetailModels.ToList();
+            masterConfig.ListDetailModel = ChosenDetailModels.ToList();
 
             CommonService.CreateFolder(masterFolder);
-            CommonService.WriteJsonToFile(masterFile, MasterConfig);
+            CommonService.WriteJsonToFile(masterFile, masterConfig);
         }
 
         private void LoadConfig(string fileName)
@@ -436,7 +436,7 @@ namespace APITestApp
             if (!string.IsNullOrWhiteSpace(config))
             {
                 gc = JsonConvert.DeserializeObject<ListViewListConfig>(config);
-                if (gc is object)
+                if (gc != null)
                 {
                     txtAction.Text = gc.Action;
                     txtController.Text = gc.Controller;
@@ -452,11 +452,11 @@ namespace APITestApp
 
                     foreach (ClassGenInfo detailModel in ListDetailModel)
                     {
-                        List<PropertyGenInfo> PropertyProcessList = this.genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();
-                        foreach (PropertyGenInfo p in PropertyProcessList)
+                        List<PropertyGenInfo> listProperty = this.genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();
+                        foreach (PropertyGenInfo p in listProperty)
                         {
                             PropertyGenInfo foundProperty = detailModel.ListProperty.FirstOrDefault(u => u.PropertyName == p.PropertyName);
-                            if (foundProperty is object)
+                            if (foundProperty != null)
                             {
                                 p.IsShow = foundProperty.IsShow;
                                 p.IsGen = foundProperty.IsGen;

@@ -59,7 +59,7 @@ namespace APITestApp
                             name_count = detailmodels.Count(u => u == name);
                             if (name_count > 1)
                             {
-                                //处理重名对象
+                                //handle repeated models
                                 seen.Add(name);
                                 int name_no = seen.Count(u => u == name);
                                 var plistP = this.genApp.ListProperty.Where(u => u.ClassName == name).ToList<PropertyGenInfo>();
@@ -128,10 +128,10 @@ namespace APITestApp
 
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -142,10 +142,10 @@ namespace APITestApp
                                     List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -159,13 +159,13 @@ namespace APITestApp
 
 
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-3\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-6 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(middlePal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(middlePal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-3 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -177,17 +177,17 @@ namespace APITestApp
                                     List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "            </div>"));
                                     lresult.Add(string.Format("{0}", "        </div>"));
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(middlePal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(middlePal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "            </div>"));
                                     lresult.Add(string.Format("{0}", "        </div>"));
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "          <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "          </div>"));
                                     lresult.Add(string.Format("{0}", "       </div>"));
                                 }
@@ -252,10 +252,10 @@ namespace APITestApp
 
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -266,10 +266,10 @@ namespace APITestApp
                                     List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -283,13 +283,13 @@ namespace APITestApp
 
 
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-3\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-6 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(middlePal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(middlePal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-3 p-l-0\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "    </div>"));
                                     lresult.Add(string.Format("{0}", "</div>"));
                                 }
@@ -301,17 +301,17 @@ namespace APITestApp
                                     List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(leftPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "            </div>"));
                                     lresult.Add(string.Format("{0}", "        </div>"));
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(middlePal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(middlePal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "            </div>"));
                                     lresult.Add(string.Format("{0}", "        </div>"));
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "          <div class=\"col-md-12\">"));
-                                    lresult.AddRange(GenAllListView(rightPal.ToList<string>(), mastermodel, task));
+                                    lresult.AddRange(GenAllListView(rightPal, mastermodel, task));
                                     lresult.Add(string.Format("{0}", "          </div>"));
                                     lresult.Add(string.Format("{0}", "       </div>"));
                                 }
