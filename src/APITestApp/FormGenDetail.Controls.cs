@@ -137,7 +137,6 @@ namespace APITestApp
             var arr = new List<string>();
             var listPropertySelect = listP.Where(u => u.IsGen).OrderBy(u => u.Group).ToList();
 
-            int currentGroupIndex;
             int currentColumnCount;
             int currentRowCount;
             string mastertitle = "";
@@ -145,7 +144,6 @@ namespace APITestApp
             if (listPropertySelect.Count > 0)
             {
                 var group = listPropertySelect[0].Group;
-                currentGroupIndex = listPropertySelect[0].Group;
                 currentColumnCount = listPropertySelect.Count(u => u.Group == group);
                 currentRowCount = 0;
 
@@ -187,7 +185,6 @@ namespace APITestApp
             var arr = new List<string>();
             var listPropertySelect = listP.Where(u => u.IsGen).OrderBy(u => u.Group).ToList();
 
-            int currentGroupIndex;
             int currentColumnCount;
             int currentRowCount;
             string masterTitle = "";
@@ -195,7 +192,6 @@ namespace APITestApp
             if (listPropertySelect.Count > 0)
             {
                 var group = listPropertySelect[0].Group;
-                currentGroupIndex = listPropertySelect[0].Group;
                 currentColumnCount = listPropertySelect.Count(u => u.Group == group);
                 currentRowCount = 0;
 
@@ -271,7 +267,6 @@ namespace APITestApp
                 Directory.CreateDirectory(task.Folder);
             }
             var filepath = Path.Combine(task.Folder, task.FileName);
-            var sViewType = cmbViewType.Text;
             var sMaster = cmbMaster.Text;
 
             var additional_dropdown = new List<string>();

@@ -188,7 +188,6 @@ namespace APITestApp
         private List<string> GenPopupHTMLMultiSelect(string popupmodels, string resourcepath)
         {
        
-            var theme = txtTheme.Text;
             List<string> lstView = new List<string>();
             var exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate", popupmodels + "ID" };
 

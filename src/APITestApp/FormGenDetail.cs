@@ -226,7 +226,7 @@ namespace APITestApp
             List<string> listtext = new List<string>();
             if (!Directory.Exists(task.Folder))
             {
-                var di = Directory.CreateDirectory(task.Folder);
+                Directory.CreateDirectory(task.Folder);
             }
             string fullPath = Path.Combine(task.Folder, task.FileName);
             var listproperty = ListProperty.Where(u => u.IsGen).ToList();

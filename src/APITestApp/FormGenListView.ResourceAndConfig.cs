@@ -23,7 +23,6 @@ namespace APITestApp
             string masterModel = string.Empty;
 
             string sFilePath = Path.Combine(task.Folder, task.FileName);
-            string viewType = cmbViewType.Text;
 
             List<string> dropdownmodel = new List<string>();
             List<string> popupmodel = new List<string>();

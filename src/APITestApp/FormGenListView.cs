@@ -143,7 +143,6 @@ namespace APITestApp
 
         private void DoGeneration(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
-            List<string> fileContent = new List<string>();
             switch (genInf.JobName)
             {
                 case "ListView HTMLView":

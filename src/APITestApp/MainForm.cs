@@ -352,25 +352,17 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_App_Page(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var className = genInf.ModelName;
             return output;
         }
 
         private List<string> Mobile_SOLTATO_App_Route(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var className = genInf.ModelName;
             return output;
         }
         private List<string> Mobile_SOLTATO_Presentation(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
             var className = genInf.ModelName;
             var classNameSnake = CommonService.ConvertToSnakeLower(className);
 
@@ -384,8 +376,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_View(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
             var className = genInf.ModelName;
             var classNameSnake = CommonService.ConvertToSnakeLower(className);
 
@@ -415,8 +405,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Controller(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
             var className = genInf.ModelName;
             var moduleName = CommonService.ConvertToSnakeLower(genInf.ModuleName);
 
@@ -446,8 +434,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Binding(GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
             var className = genInf.ModelName;
             var classNameSnake = CommonService.ConvertToSnakeLower(className);
 
@@ -469,11 +455,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Domain_Request(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
             var className = genInf.ModelName;
             var lastClassName = CommonService.ConvertToSnakeLower(className);
             var moduleName = CommonService.ConvertToSnakeLower(genInf.ModuleName);
@@ -498,12 +479,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Domain_Response(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
-            var className = genInf.ModelName;
 
             return output;
         }
@@ -511,12 +486,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Domain_Repository(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
-            var className = genInf.ModelName;
 
             output.Add($"import '../../domain.dart';");
             output.Add(string.Format($""));
@@ -529,12 +498,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Data(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
-            var className = genInf.ModelName;
             var moduleName = CommonService.ConvertToSnakeLower(genInf.ModuleName);
             output.Add(string.Format($"export '{moduleName}_resource.dart';"));
             output.Add(string.Format($""));
@@ -546,10 +509,6 @@ namespace APITestApp
             List<string> output = new List<string>();
             string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
             var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
-            var className = genInf.ModelName;
             var resourceName = $"{genInf.ModuleName}Resource";
 
             output.Add(string.Format($"import 'package:json_annotation/json_annotation.dart';"));
@@ -633,12 +592,6 @@ namespace APITestApp
         private List<string> Mobile_SOLTATO_Data_Repository(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> output = new List<string>();
-            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
-            var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
-            var lastModuleName = MySettings.MobileProjectName.ToLower();
-            var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
-            var className = genInf.ModelName;
 
             output.Add(string.Format("import 'package:data/data/source/api/client/base_remote_source.dart';"));
             output.Add(string.Format("import 'package:domain/domain.dart';"));
@@ -676,7 +629,6 @@ namespace APITestApp
             List<string> output = new List<string>();
             string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
             var listAccessProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
-            var lDetailList = listAccessProperty.Where(p => !p.IsPrimaryKey && p.PropertyName.Contains("ID"));
             var lastModuleName = MySettings.MobileProjectName.ToLower();
             var primaryKeyProperty = listAccessProperty.FirstOrDefault(p => p.IsPrimaryKey);
             var className = genInf.ModelName;
@@ -1538,7 +1490,6 @@ namespace APITestApp
             var functionIndex = -1;
             var deleteIndex = -1;
 
-            List<string> output = new List<string>();
 
             functionIndex = fileContents.FindIndex(u => u.Contains($"Object convert{genInf.ModelName}ToObject"));
 
