@@ -230,7 +230,7 @@ namespace APITestApp
 
         private void gvDetail_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == colConfig.Index)
             {
                 if (!string.IsNullOrEmpty(ListDetailModel.ElementAtOrDefault(e.RowIndex)?.ClassName))
                 {
