@@ -12,7 +12,7 @@ namespace APITestApp
         private List<string> GenMasterDetailsViewJScript(GenCodeInfo task, string mastermodel, List<string> detailmodels, List<string> lookupmodels, List<string> lookuppopupmodels)
         {
             List<string> seen;
-            int il = 0;
+            int count = 0;
             List<string> listString = new List<string>();
             listString.Add(string.Format("{0}", "<partial name=\"_CommonJScript\" />"));
             listString.Add(string.Format("{0}", "<partial name=\"_FormatJScript\" />"));
@@ -32,19 +32,19 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "        self.transition = ko.observable(new ModelTransition());"));
             listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(mastermodel) + "VM = ko.observable(null);"));
             seen = new List<string>();
-            il = 0;
+            count = 0;
             foreach (string model in detailmodels)
             {
-                il = detailmodels.Count(u => u == model);
-                if (il > 1)
+                count = detailmodels.Count(u => u == model);
+                if (count > 1)
                 {
                     seen.Add(model);
-                    int count = seen.Count(u => u == model);
-                    listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(model) + count.ToString() + "sVM = ko.observable(null);"));
+                    int round = seen.Count(u => u == model);
+                    listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(model) + round.ToString() + "sVM = ko.observable(null);"));
                     List<PropertyGenInfo> propclasses = genApp.ListProperty.Where(u => u.ClassName == model && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (PropertyGenInfo propclass in propclasses)
                     {
-                        listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM = ko.observable(null);"));
+                        listString.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM = ko.observable(null);"));
                     }
                 }
                 else
@@ -63,25 +63,25 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(mastermodel) + "VM(" + CommonService.ConvertToVariable(mastermodel) + "VM);"));
             listString.Add(string.Format("{0}", " "));
             seen = new List<string>();
-            il = 0;
+            count = 0;
             foreach (string model in detailmodels)
             {
-                il = detailmodels.Count(u => u == model);
-                if (il > 1)
+                count = detailmodels.Count(u => u == model);
+                if (count > 1)
                 {
                     seen.Add(model);
-                    int count = seen.Count(u => u == model);
-                    listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(model) + count.ToString() + "sVM = new " + model + "sViewModel();"));
-                    listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(model) + count.ToString() + "sVM.initModel(self.transition, self.processing);"));
-                    listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(model) + count.ToString() + "sVM(" + CommonService.ConvertToVariable(model) + count.ToString() + "sVM);"));
+                    int round = seen.Count(u => u == model);
+                    listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(model) + round.ToString() + "sVM = new " + model + "sViewModel();"));
+                    listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(model) + round.ToString() + "sVM.initModel(self.transition, self.processing);"));
+                    listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(model) + round.ToString() + "sVM(" + CommonService.ConvertToVariable(model) + round.ToString() + "sVM);"));
                     listString.Add(string.Format("{0}", "  "));
                     List<PropertyGenInfo> propclasses = genApp.ListProperty.Where(u => u.ClassName == model && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (PropertyGenInfo propclass in propclasses)
                     {
-                        listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM = new " + propclass.ClassMap + "sViewModel();"));
-                        listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM.initModel(self.transition, self.processing);"));
-                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM(" + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM);"));
-                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + count.ToString() + "sVM().initData();"));
+                        listString.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM = new " + propclass.ClassMap + "sViewModel();"));
+                        listString.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM.initModel(self.transition, self.processing);"));
+                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM(" + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM);"));
+                        listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(propclass.ClassMap) + round.ToString() + "sVM().initData();"));
                         listString.Add(string.Format("{0}", "  "));
                     }
                 }
@@ -105,16 +105,16 @@ namespace APITestApp
             listString.Add(string.Format("{0}", "            //init and load data for view model"));
             listString.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(mastermodel) + "VM().setFFInit(function(){"));
             seen = new List<string>();
-            il = 0;
+            count = 0;
             foreach (string model in detailmodels)
             {
-                il = detailmodels.Count(u => u == model);
+                count = detailmodels.Count(u => u == model);
                 string model1 = "";
-                if (il > 1)
+                if (count > 1)
                 {
                     seen.Add(model);
-                    int count = seen.Count(u => u == model);
-                    model1 = model + count.ToString();
+                    int round = seen.Count(u => u == model);
+                    model1 = model + round.ToString();
                 }
                 else
                 {
@@ -135,13 +135,13 @@ namespace APITestApp
             seen = new List<string>();
             foreach (string model in detailmodels)
             {
-                il = detailmodels.Count(u => u == model);
+                count = detailmodels.Count(u => u == model);
                 string model1 = "";
-                if (il > 1)
+                if (count > 1)
                 {
                     seen.Add(model);
-                    int count = seen.Count(u => u == model);
-                    model1 = model + count.ToString();
+                    int round = seen.Count(u => u == model);
+                    model1 = model + round.ToString();
                 }
                 else
                 {

@@ -65,13 +65,13 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    int valueset = seen.Count(u => u == detailmodel);
+                    int round = seen.Count(u => u == detailmodel);
 
-                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM = ko.observable(null);"));
+                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(detailmodel) + round + "sVM = ko.observable(null);"));
                     var listLookupfield = genApp.ListProperty.Where(u => u.ClassName == detailmodel && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (var lookupfield in listLookupfield)
                     {
-                        listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM = ko.observable(null);"));
+                        listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM = ko.observable(null);"));
                     }
                 }
                 else
@@ -93,9 +93,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(lookupmodel);
-                    int valueset = seen.Count(u => u == lookupmodel);
+                    int round = seen.Count(u => u == lookupmodel);
 
-                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM = ko.observable(null);"));
+                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookupmodel) + round + "sVM = ko.observable(null);"));
                 }
                 else
                 {
@@ -111,9 +111,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(lookuppopupmodel);
-                    int valueset = seen.Count(u => u == lookuppopupmodel);
+                    int round = seen.Count(u => u == lookuppopupmodel);
 
-                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM = ko.observable(null);"));
+                    listScript.Add(string.Format("{0}", "        self." + CommonService.ConvertToVariable(lookuppopupmodel) + round + "sVM = ko.observable(null);"));
                 }
                 else
                 {
@@ -132,19 +132,19 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    int valueset = seen.Count(u => u == detailmodel);
+                    int round = seen.Count(u => u == detailmodel);
 
-                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM = new " + detailmodel + "sViewModel();"));
-                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
-                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM(" + CommonService.ConvertToVariable(detailmodel) + valueset + "sVM);"));
+                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(detailmodel) + round + "sVM = new " + detailmodel + "sViewModel();"));
+                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(detailmodel) + round + "sVM.initModel(self.transition, self.processing);"));
+                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(detailmodel) + round + "sVM(" + CommonService.ConvertToVariable(detailmodel) + round + "sVM);"));
                     listScript.Add(string.Format("{0}", "  "));
                     var listLookupfield = genApp.ListProperty.Where(u => u.ClassName == detailmodel && !string.IsNullOrWhiteSpace(u.ClassMap)).ToList();
                     foreach (var lookupfield in listLookupfield)
                     {
-                        listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM = new " + lookupfield.ClassMap + "sViewModel();"));
-                        listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM.initModel(self.transition, self.processing);"));
-                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM(" + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM);"));
-                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + valueset + "sVM().initData();"));
+                        listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM = new " + lookupfield.ClassMap + "sViewModel();"));
+                        listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM.initModel(self.transition, self.processing);"));
+                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM(" + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM);"));
+                        listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupfield.ClassMap) + round + "sVM().initData();"));
                         listScript.Add(string.Format("{0}", "  "));
                     }
                 }
@@ -175,11 +175,11 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(lookupmodel);
-                    int valueset = seen.Count(u => u == lookupmodel);
+                    int round = seen.Count(u => u == lookupmodel);
 
-                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM = new " + lookupmodel + "sViewModel();"));
-                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
-                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM(" + CommonService.ConvertToVariable(lookupmodel) + valueset + "sVM);"));
+                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookupmodel) + round + "sVM = new " + lookupmodel + "sViewModel();"));
+                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookupmodel) + round + "sVM.initModel(self.transition, self.processing);"));
+                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookupmodel) + round + "sVM(" + CommonService.ConvertToVariable(lookupmodel) + round + "sVM);"));
                     listScript.Add(string.Format("{0}", "  "));
                 }
                 else
@@ -199,11 +199,11 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(lookuppopupmodel);
-                    int valueset = seen.Count(u => u == lookuppopupmodel);
+                    int round = seen.Count(u => u == lookuppopupmodel);
 
-                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM = new " + lookuppopupmodel + "sPageViewModel();"));
-                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM.initModel(self.transition, self.processing);"));
-                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM(" + CommonService.ConvertToVariable(lookuppopupmodel) + valueset + "sVM);"));
+                    listScript.Add(string.Format("{0}", "            var " + CommonService.ConvertToVariable(lookuppopupmodel) + round + "sVM = new " + lookuppopupmodel + "sPageViewModel();"));
+                    listScript.Add(string.Format("{0}", "            " + CommonService.ConvertToVariable(lookuppopupmodel) + round + "sVM.initModel(self.transition, self.processing);"));
+                    listScript.Add(string.Format("{0}", "            self." + CommonService.ConvertToVariable(lookuppopupmodel) + round + "sVM(" + CommonService.ConvertToVariable(lookuppopupmodel) + round + "sVM);"));
                     listScript.Add(string.Format("{0}", "  "));
                 }
                 else
@@ -227,9 +227,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(lookupmodel);
-                    int valueset = seen.Count(u => u == lookupmodel);
+                    int round = seen.Count(u => u == lookupmodel);
 
-                    fieldvalue = lookupmodel + valueset;
+                    fieldvalue = lookupmodel + round;
 
                 }
                 else
@@ -248,9 +248,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    int valueset = seen.Count(u => u == detailmodel);
+                    int round = seen.Count(u => u == detailmodel);
 
-                    fieldvalue = detailmodel + valueset;
+                    fieldvalue = detailmodel + round;
                 }
                 else
                 {
@@ -270,9 +270,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    int valueset = seen.Count(u => u == detailmodel);
+                    int round = seen.Count(u => u == detailmodel);
 
-                    fieldvalue = detailmodel + valueset;
+                    fieldvalue = detailmodel + round;
                 }
                 else
                 {
@@ -306,9 +306,9 @@ namespace APITestApp
                 if (count > 1)
                 {
                     seen.Add(detailmodel);
-                    int valueset = seen.Count(u => u == detailmodel);
+                    int round = seen.Count(u => u == detailmodel);
 
-                    fieldvalue = detailmodel + valueset;
+                    fieldvalue = detailmodel + round;
                 }
                 else
                 {
@@ -379,19 +379,19 @@ namespace APITestApp
                     if (count > 1)
                     {
                         seen.Add(lookuppopupmodel);
-                        int valueset = seen.Count(u => u == lookuppopupmodel);
+                        int round = seen.Count(u => u == lookuppopupmodel);
 
-                        var property = genApp.ListProperty.Where(u => u.ClassName == mastermodel && u.ClassMap == lookuppopupmodel).ElementAtOrDefault(valueset - 1);
+                        var property = genApp.ListProperty.Where(u => u.ClassName == mastermodel && u.ClassMap == lookuppopupmodel).ElementAtOrDefault(round - 1);
                         if (property != null)
                         {
-                            listScript.Add(string.Format("{0}", "       self.searchPopup" + property.ClassMap + valueset + " = function () {"));
-                            listScript.Add(string.Format("{0}", "           self." + CommonService.ConvertToVariable(property.ClassMap) + valueset + "sVM().initData();"));
-                            listScript.Add(string.Format("{0}", "           $(\"#popupSearch" + property.ClassMap + valueset + "\").modal(\"show\");"));
+                            listScript.Add(string.Format("{0}", "       self.searchPopup" + property.ClassMap + round + " = function () {"));
+                            listScript.Add(string.Format("{0}", "           self." + CommonService.ConvertToVariable(property.ClassMap) + round + "sVM().initData();"));
+                            listScript.Add(string.Format("{0}", "           $(\"#popupSearch" + property.ClassMap + round + "\").modal(\"show\");"));
                             listScript.Add(string.Format("{0}", "       };"));
-                            listScript.Add(string.Format("{0}", "       self.select" + property.ClassMap + valueset + " = function (" + CommonService.ConvertToVariable(property.ClassMap) + ") {"));
+                            listScript.Add(string.Format("{0}", "       self.select" + property.ClassMap + round + " = function (" + CommonService.ConvertToVariable(property.ClassMap) + ") {"));
                             listScript.Add(string.Format("{0}", "           self." + CommonService.ConvertToVariable(mastermodel) + "VM()." + CommonService.ConvertToVariable(mastermodel) + "()." + CommonService.ConvertToVariable(property.PropertyName) + "(" + CommonService.ConvertToVariable(property.ClassMap) + "." + CommonService.ConvertToVariable(property.PropertyName) + "());"));
                             listScript.Add(string.Format("{0}", "           self." + CommonService.ConvertToVariable(mastermodel) + "VM()." + CommonService.ConvertToVariable(mastermodel) + "()." + property.PropertyName.Replace("ID", "Name") + "(" + CommonService.ConvertToVariable(property.ClassMap) + ".name());"));
-                            listScript.Add(string.Format("{0}", "           $(\"#popupSearch" + property.ClassMap + valueset + "\").modal(\"hide\");"));
+                            listScript.Add(string.Format("{0}", "           $(\"#popupSearch" + property.ClassMap + round + "\").modal(\"hide\");"));
                             listScript.Add(string.Format("{0}", "       };"));
                         }
                     }
