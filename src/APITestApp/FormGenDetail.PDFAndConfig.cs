@@ -344,13 +344,13 @@ namespace APITestApp
                         }
                     }
                     ListProperty = genApp.ListProperty.FindAll(u => u.ClassName == cmbMaster.Text && !exceptString.Contains(u.PropertyName) && !string.IsNullOrEmpty(u.SystemType));
-                    GridSource1.Clear();
+                    DetailGridSource.Clear();
                     GridSource.DataSource = ListProperty;
                     gvProperty.DataSource = GridSource;
 
                     ListDetailModel = config.ListDetailModel;
-                    GridSource1.DataSource = ListDetailModel;
-                    this.gvDetail.DataSource = GridSource1;
+                    DetailGridSource.DataSource = ListDetailModel;
+                    this.gvDetail.DataSource = DetailGridSource;
                     foreach (var detailModel in ListDetailModel)
                     {
                         var listpropdetailLoaded = genApp.ListProperty.Where(u => u.ClassName == detailModel.ClassName).ToList();

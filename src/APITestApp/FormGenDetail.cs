@@ -13,7 +13,7 @@ namespace APITestApp
     public partial class FormGenDetail : Form
     {
         private BindingSource _gridSource;
-        private BindingSource _gridSource1;
+        private BindingSource _detailGridSource;
 
         private BindingSource GridSource
         {
@@ -25,13 +25,13 @@ namespace APITestApp
             }
         }
 
-        private BindingSource GridSource1
+        private BindingSource DetailGridSource
         {
             get
             {
-                if (_gridSource1 == null)
-                    _gridSource1 = new BindingSource();
-                return _gridSource1;
+                if (_detailGridSource == null)
+                    _detailGridSource = new BindingSource();
+                return _detailGridSource;
             }
         }
 
@@ -59,8 +59,8 @@ namespace APITestApp
             colDetailModel.ValueMember = "ClassName";
             colDetailModel.DataSource = genApp.ListClass.ToList();
             cmbMaster.Items.AddRange(genApp.ListClass.Select(u => u.ClassName).ToArray());
-            GridSource1.DataSource = ListDetailModel;
-            gvDetail.DataSource = GridSource1;
+            DetailGridSource.DataSource = ListDetailModel;
+            gvDetail.DataSource = DetailGridSource;
             cmbViewType.Text = "MasterDetailsView";
         }
 

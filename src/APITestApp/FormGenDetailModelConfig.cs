@@ -26,8 +26,6 @@ namespace APITestApp
 
         public string ClassName { get; set; }
 
-        bool IsLoading = false;
-
         public FormGenDetailModelConfig(GenApp _genApp, string classname)
         {
             genApp = _genApp;
@@ -37,8 +35,6 @@ namespace APITestApp
 
         private void FormGenDetailModelConfig_Load(object sender, EventArgs e)
         {
-            IsLoading = true;
-
             gvProperty.AutoGenerateColumns = false;
             ListProperty = new List<PropertyGenInfo>();
             var exceptString = new string[] { "CreatedBy", "CreatedDate", "Active",
@@ -70,8 +66,6 @@ namespace APITestApp
             colClassMap.DisplayMember = "ClassName";
             GridSource.DataSource = ListProperty;
             gvProperty.DataSource = GridSource;
-
-            IsLoading = false;
         }
 
         private void FormGenDetailModelConfig_FormClosed(object sender, FormClosedEventArgs e)

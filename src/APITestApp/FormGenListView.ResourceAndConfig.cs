@@ -445,8 +445,8 @@ namespace APITestApp
                     cmbLayoutColumn.Text = gc.Layout;
 
                     this.ListDetailModel = gc.ListDetailModel;
-                    GridSource1.DataSource = ListDetailModel;
-                    gvDetail.DataSource = GridSource1;
+                    DetailGridSource.DataSource = ListDetailModel;
+                    gvDetail.DataSource = DetailGridSource;
 
 
                     foreach (ClassGenInfo detailModel in ListDetailModel)

@@ -69,15 +69,15 @@ namespace APITestApp
         }
 
         private BindingSource _gridSource;
-        private BindingSource _gridSource1;
+        private BindingSource _detailGridSource;
 
-        private BindingSource GridSource1
+        private BindingSource DetailGridSource
         {
             get
             {
-                if (_gridSource1 == null)
-                    _gridSource1 = new BindingSource();
-                return _gridSource1;
+                if (_detailGridSource == null)
+                    _detailGridSource = new BindingSource();
+                return _detailGridSource;
             }
         }
 
@@ -102,8 +102,8 @@ namespace APITestApp
             colDetailModel.ValueMember = "ClassName";
             colDetailModel.DataSource = genApp.ListClass.ToList();
 
-            GridSource1.DataSource = ListDetailModel;
-            gvDetail.DataSource = GridSource1;
+            DetailGridSource.DataSource = ListDetailModel;
+            gvDetail.DataSource = DetailGridSource;
             txtTheme.Text = MySettings.ThemeName;
             cmbViewType.Text = "ListViews";
             IsLoading = false;

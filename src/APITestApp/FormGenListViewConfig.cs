@@ -53,7 +53,7 @@ namespace APITestApp
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(855, 255);
             this.Controls.Add(this.gridGenConfig);
-            this.Name = "FormGenDetailConfig";
+            this.Name = "FormGenListViewConfig";
             this.Text = "Form Gen Config";
             this.Load += new System.EventHandler(this.FormGenListViewConfig_Load);
             ((System.ComponentModel.ISupportInitialize)(this.gridGenConfig)).EndInit();

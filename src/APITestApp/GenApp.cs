@@ -94,11 +94,11 @@ namespace APITestApp
                                     }
                                 }
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             { }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     { }
                 }
             }

@@ -163,8 +163,7 @@ namespace APITestApp
         private void DoGeneration(List<PropertyGenInfo> listProperty, GenCodeInfo genInf)
         {
             List<string> listContent = new List<string>();
-            var s = genInf.JobName;
-            switch (s)
+            switch (genInf.JobName)
             {
                 case "Mobile_SOLTATO_Domain_Request":
                     if (CreateFolder(genInf.Folder))
@@ -743,7 +742,7 @@ namespace APITestApp
             output.Add(string.Format($"      {CommonService.ConvertToVariable(className)}sVM.paging.resetPaging("));
             output.Add(string.Format($"        {CommonService.ConvertToVariable(className)}sVM.paging.pageIndex,"));
             output.Add(string.Format($"        {CommonService.ConvertToVariable(className)}sVM.paging.pageSize,"));
-            output.Add(string.Format($"        {CommonService.ConvertToVariable(className)}sVM.paging.totalCount + 1,")); ;
+            output.Add(string.Format($"        {CommonService.ConvertToVariable(className)}sVM.paging.totalCount + 1,"));
             output.Add(string.Format($"      );"));
             output.Add(string.Format("{0}", $"    }}"));
             output.Add(string.Format("{0}", $"  }}"));
