@@ -801,6 +801,8 @@ namespace APITestApp
 
         private List<string> Mobile_Main_Store_Update(List<PropertyGenInfo> listProperty, GenCodeInfo genInf, List<string> fileContents)
         {
+            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
+            listProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
             var index = fileContents.FindIndex(u => u.Contains($"//end table database field"));
             List<string> output = new List<string>();
 
@@ -920,6 +922,8 @@ namespace APITestApp
 
         private List<string> Mobile_Main_VM_Model_Update(List<PropertyGenInfo> listProperty, GenCodeInfo genInf, List<string> fileContents)
         {
+            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
+            listProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
             var index = fileContents.FindIndex(u => u.Contains($"//end table database field"));
             List<string> output = new List<string>();
 
@@ -1429,6 +1433,8 @@ namespace APITestApp
 
         private List<string> Mobile_Main_VM_SPageViewModel_Update(List<PropertyGenInfo> listProperty, GenCodeInfo genInf, List<string> fileContents)
         {
+            string[] exceptString = new string[] { "CreatedBy", "CreatedDate", "Active", "ModifiedBy", "ModifiedDate" };
+            listProperty = listProperty.Where(p => !exceptString.Contains(p.PropertyName)).ToList();
             int index = fileContents.FindIndex(u => u.Contains($"//end table database field"));
             List<string> output = new List<string>();
 
@@ -1506,6 +1512,7 @@ namespace APITestApp
                             if (deleteIndex > -1)
                             {
                                 fileContents.RemoveRange(index, deleteIndex - index + 1);
+                                endIndex -= deleteIndex - index + 1;
                             }
                         }
                     }
