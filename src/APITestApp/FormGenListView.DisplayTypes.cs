@@ -1048,7 +1048,7 @@ namespace APITestApp
                             }
                            
                             lines.Add(string.Format("{0}", "                                </div>"));
-                            lines.Add(string.Format("{0}", "                                <div class=\"m-t text-righ\">"));
+                            lines.Add(string.Format("{0}", "                                <div class=\"m-t text-right\">"));
                             lines.Add(string.Format("{0}", "                                    <a href=\"#\" class=\"btn btn-xs btn-outline btn-primary\">Info <i class=\"fa fa-long-arrow-right\"></i> </a>"));
                             lines.Add(string.Format("{0}", "                                </div>"));
                             lines.Add(string.Format("{0}", "                            </div>"));

@@ -273,7 +273,7 @@ namespace APITestApp
             result.Add($@"{@"<tr  data-bind=""visible:EditMode()!='Delete', css:{normalrow:(($index()%2)==0),alternativerow:($index()%2!=0)}"">"}");
             result.Add($@"{@"        <td class=""col-md-1"" style=""text-align:center"" >"}");
             result.Add($@"{@"            <button class=""btn btn-sm"" data-bind=""click:$root.finishEdit" + detailmodel + order + @""" title=""@" + genInf.ProjectName + @".Resource." + txtController.Text.Trim() + @"." + txtAction.Text.Trim() + @"." + detailmodel + @"_Button_Save_Tooltip""><i class=""glyphicon glyphicon-save"" ></i></button>"}");
-            result.Add($@"{@"            <button class=""btn btn-sm"" data-bind=""click:$root.cancelEdit" + detailmodel + order + @""" title=""@" + genInf.ProjectName + @".Resource." + txtController.Text.Trim() + @"." + txtAction.Text.Trim() + @"." + detailmodel + @"_Button_Remove_Tooltip""><i class=""glyphicon glyphicon-cancel"" ></i></button>"}");
+            result.Add($@"{@"            <button class=""btn btn-sm"" data-bind=""click:$root.cancelEdit" + detailmodel + order + @""" title=""@" + genInf.ProjectName + @".Resource." + txtController.Text.Trim() + @"." + txtAction.Text.Trim() + @"." + detailmodel + @"_Button_Cancel_Tooltip""><i class=""glyphicon glyphicon-cancel"" ></i></button>"}");
             result.Add($@"{@"        </td>"}");
             foreach (PropertyGenInfo p in listP)
             {

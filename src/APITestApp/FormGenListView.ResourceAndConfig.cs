@@ -268,7 +268,7 @@ namespace APITestApp
             string stext = string.Empty;
             foreach (char c in arr)
             {
-                if (c == Char.ToUpper(c))
+                if (Char.IsUpper(c) && stext.Length > 0)
                 {
                     stext = stext + " " + c;
                 }

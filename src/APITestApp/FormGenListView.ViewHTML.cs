@@ -123,8 +123,8 @@ namespace APITestApp
                                 break;
                             case "LeftBigRightSmall":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
 
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8\">"));
@@ -138,8 +138,8 @@ namespace APITestApp
                                 break;
                             case "LeftSmallRightBig":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4\">"));
                                     lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
@@ -152,9 +152,9 @@ namespace APITestApp
                                 break;
                             case "ThreeColumn":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
 
 
@@ -172,9 +172,9 @@ namespace APITestApp
                                 break;
                             case "ThreeRow":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
                                     lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
@@ -247,8 +247,8 @@ namespace APITestApp
                                 break;
                             case "LeftBigRightSmall":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
 
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-8\">"));
@@ -262,8 +262,8 @@ namespace APITestApp
                                 break;
                             case "LeftSmallRightBig":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "    <div class=\"col-md-4\">"));
                                     lresult.AddRange(GenAllListView(leftPal, mastermodel, task));
@@ -276,9 +276,9 @@ namespace APITestApp
                                 break;
                             case "ThreeColumn":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "<div class=\"row\">"));
 
 
@@ -296,9 +296,9 @@ namespace APITestApp
                                 break;
                             case "ThreeRow":
                                 {
-                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
-                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).OrderBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> leftPal = this.ListDetailModel.Where(u => u.Column == 1).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> middlePal = this.ListDetailModel.Where(u => u.Column == 2).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
+                                    List<string> rightPal = this.ListDetailModel.Where(u => u.Column == 3).OrderBy(u => u.Group).ThenBy(u => u.OrderNo).Select(u => u.ClassName).ToList<string>();
                                     lresult.Add(string.Format("{0}", "        <div class=\"row\">"));
                                     lresult.Add(string.Format("{0}", "            <div class=\"col-md-12\">"));
                                     lresult.AddRange(GenAllListView(leftPal, mastermodel, task));

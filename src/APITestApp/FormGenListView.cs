@@ -214,6 +214,7 @@ namespace APITestApp
                 txtController.Text.Trim(), txtMVCFolder.Text.Trim(), txtProjectFolder.Text.Trim());
             FormGenListViewConfig formConfig = new FormGenListViewConfig(genApp.GenCodeListViewToDo);
             formConfig.ShowDialog();
+            formConfig.Dispose();
         }
 
         private void FormGenListView_Shown(object sender, EventArgs e)
@@ -236,6 +237,7 @@ namespace APITestApp
                 {
                     FormGenDetailModelConfig formConfig = new FormGenDetailModelConfig(genApp, ListDetailModel[e.RowIndex].ClassName);
                     formConfig.ShowDialog();
+                    formConfig.Dispose();
                 }
             }
         }
@@ -256,7 +258,7 @@ namespace APITestApp
 
             }
             List<string> listActionString = GenActionController(txtAction.Text.Trim());
-            if (!listString.Exists(u => u.Contains("public ActionResult " + txtAction.Text.Trim())))
+            if (!listString.Exists(u => u.Contains("public ActionResult " + txtAction.Text.Trim() + "(")))
             {
                 listString.InsertRange(listString.Count - 2, listActionString);
                 WriteToView(listString);
