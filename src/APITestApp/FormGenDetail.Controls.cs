@@ -119,7 +119,7 @@ namespace APITestApp
 
                             if (chkExportPDF.Checked)
                             {
-                                arr.Add(string.Format("{0}", "                 &nbsp;<button class=\"btn btn-default\" data-bind=\"visible:" + CommonService.ConvertToVariable(mastermodel) + "ID()>0 ,click:$root.exportPDFReport\" /> + @Localizer[\"" + mastermodel + "_Button_ExportPDF\"]</button>"));
+                                arr.Add(string.Format("{0}", "                 &nbsp;<button class=\"btn btn-default\" data-bind=\"visible:" + CommonService.ConvertToVariable(mastermodel) + "ID()>0 ,click:$root.exportPDFReport\">@Localizer[\"" + mastermodel + "_Button_ExportPDF\"]</button>"));
 
                             }
                             arr.Add(string.Format("{0}", "        </div>"));

@@ -216,7 +216,7 @@ namespace APITestApp
                             List<PropertyGenInfo> listProperty = genApp.ListProperty.Where(u => u.ClassName == d).ToList();
                             list.Add(string.Format("{0}", "                    <div class=\"row\">"));
                             list.Add(string.Format("{0}", "                        <div class=\"col-md-12\">"));
-                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d.ConvertToVariable() + "sVM().processing().Get('" + d.ConvertToVariable() + "s')()\">"));
+                            list.Add(string.Format("{0}", "                            <div class=\"row\" data-bind=\"visible:$root." + d.ConvertToVariable() + "sVM().processing().getProcessing('" + d + "s')()\">"));
                             list.Add(string.Format("{0}", "                                <div class=\"col-md-6 col-md-offset-6\" style=\"position: absolute\">"));
                             list.Add(string.Format("{0}", "                                    <img src=\"~/Images/kloading.gif\" alt=\"Loading ...\" />"));
                             list.Add(string.Format("{0}", "                                </div>"));

@@ -710,7 +710,7 @@ namespace APITestApp
                         {
                             result.Add($"{"         self.startSearchPopup" + proDetail.ClassMap + round.ToString() + " = function () {"}");
                             result.Add($"{"             self." + proDetail.ClassMap.ConvertToVariable() + round.ToString() + "sVM().initData();"}");
-                            result.Add($"{"             $(\"#popupSearch" + proDetail.ClassMap + round.ToString() + "\").modal(\"show\");"}");
+                            result.Add($"{"             $(\"#popupSearch" + proDetail.ClassMap + "\").modal(\"show\");"}");
                             result.Add($"{"         };"}");
                             var lookupDetails = genApp.ListProperty.Where(u => u.ClassName == proDetail.ClassMap && u.PropertyName.Contains("Name")).ToList();
                             var strViewName = string.Empty;

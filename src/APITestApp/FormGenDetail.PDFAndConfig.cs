@@ -153,7 +153,7 @@ namespace APITestApp
             string result = string.Empty;
             foreach (var car in listcar)
             {
-                if (car == char.ToUpper(car))
+                if (char.IsUpper(car) && result.Length > 0)
                 {
                     result = result + " " + car.ToString();
                 }

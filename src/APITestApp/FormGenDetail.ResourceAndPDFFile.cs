@@ -170,7 +170,7 @@ namespace APITestApp
                 list.Add(string.Format("{0}", "    <value>add new " + CommonService.ConvertToDisplay(detailmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
                 list.Add(string.Format("{0}", "  <data name=\"" + detailmodel + "_Button_Remove_Tooltip\" xml:space=\"preserve\">"));
-                list.Add(string.Format("{0}", "    <value>add new " + CommonService.ConvertToDisplay(detailmodel) + "</value>"));
+                list.Add(string.Format("{0}", "    <value>remove " + CommonService.ConvertToDisplay(detailmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
 
                 listP = genApp.ListProperty.Where(p => p.ClassName == detailmodel && !exceptString.Contains(p.PropertyName)).ToList();
