@@ -72,7 +72,7 @@ namespace APITestApp.Business
     
         public static string ConvertToDisplay(string name)
         {
-            return string.Concat(name.Select(c => c == char.ToUpper(c) ? " " + c : c.ToString()));
+            return string.Concat(name.Select((c, i) => char.IsUpper(c) && i > 0 ? " " + c : c.ToString()));
         }
 
         public static void CreateFolder(string folder)
