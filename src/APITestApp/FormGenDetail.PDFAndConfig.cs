@@ -147,23 +147,6 @@ namespace APITestApp
             return lst;
         }
 
-        private string ConvertToDisplay(string s)
-        {
-            var listcar = s.ToArray();
-            string result = string.Empty;
-            foreach (var car in listcar)
-            {
-                if (char.IsUpper(car) && result.Length > 0)
-                {
-                    result = result + " " + car.ToString();
-                }
-                else
-                {
-                    result = result + car.ToString();
-                }
-            }
-            return result;
-        }
         private void ConvertToDataType(PropertyGenInfo p)
         {
             if (p.DataTypeName.ToLower().Contains("string"))

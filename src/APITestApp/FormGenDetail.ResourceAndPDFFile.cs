@@ -257,10 +257,10 @@ namespace APITestApp
                 }
 
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_PopupTitle\" xml:space=\"preserve\">"));
-                list.Add(string.Format("{0}", "    <value>Select " + ConvertToDisplay(popupmodel) + "</value>"));
+                list.Add(string.Format("{0}", "    <value>Select " + CommonService.ConvertToDisplay(popupmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_Text_ItemName\" xml:space=\"preserve\">"));
-                list.Add(string.Format("{0}", "    <value>" + ConvertToDisplay(popupmodel) + "</value>"));
+                list.Add(string.Format("{0}", "    <value>" + CommonService.ConvertToDisplay(popupmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
 
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_Text_Page\" xml:space=\"preserve\">"));
@@ -294,10 +294,10 @@ namespace APITestApp
                 }
 
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_PopupTitle\" xml:space=\"preserve\">"));
-                list.Add(string.Format("{0}", "    <value>Select " + ConvertToDisplay(popupmodel) + "</value>"));
+                list.Add(string.Format("{0}", "    <value>Select " + CommonService.ConvertToDisplay(popupmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_Text_ItemName\" xml:space=\"preserve\">"));
-                list.Add(string.Format("{0}", "    <value>" + ConvertToDisplay(popupmodel) + "</value>"));
+                list.Add(string.Format("{0}", "    <value>" + CommonService.ConvertToDisplay(popupmodel) + "</value>"));
                 list.Add(string.Format("{0}", "  </data>"));
                 list.Add(string.Format("{0}", "  <data name=\"" + popupmodel + "_Text_Page\" xml:space=\"preserve\">"));
                 list.Add(string.Format("{0}", "    <value>Page</value>"));

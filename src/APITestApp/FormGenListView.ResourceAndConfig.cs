@@ -237,10 +237,10 @@ namespace APITestApp
                     resource.Add(string.Format("{0}", "  </data>"));
                 }
                 resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_PopupTitle\" xml:space=\"preserve\">"));
-                resource.Add(string.Format("{0}", "    <value>Select " + ConvertToDisplay(lookupModel) + "</value>"));
+                resource.Add(string.Format("{0}", "    <value>Select " + CommonService.ConvertToDisplay(lookupModel) + "</value>"));
                 resource.Add(string.Format("{0}", "  </data>"));
                 resource.Add(string.Format("{0}", "  <data name=\"" + lookupModel + "_Text_ItemName\" xml:space=\"preserve\">"));
-                resource.Add(string.Format("{0}", "    <value>" + ConvertToDisplay(lookupModel) + "</value>"));
+                resource.Add(string.Format("{0}", "    <value>" + CommonService.ConvertToDisplay(lookupModel) + "</value>"));
                 resource.Add(string.Format("{0}", "  </data>"));
                 if (!detailmodels.Contains(lookupModel))
                 {
@@ -260,24 +260,6 @@ namespace APITestApp
             }
             resource.Add(string.Format("{0}", "</root>"));
             return resource;
-        }
-
-        private string ConvertToDisplay(string s)
-        {
-            char[] arr = s.ToArray();
-            string stext = string.Empty;
-            foreach (char c in arr)
-            {
-                if (Char.IsUpper(c) && stext.Length > 0)
-                {
-                    stext = stext + " " + c;
-                }
-                else
-                {
-                    stext = stext + c;
-                }
-            }
-            return stext;
         }
 
         private void ConvertToDataType(PropertyGenInfo p)
